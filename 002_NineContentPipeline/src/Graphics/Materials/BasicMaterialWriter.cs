@@ -1,0 +1,56 @@
+namespace Nine.Content.Pipeline.Graphics.Materials
+{
+    using System.CodeDom.Compiler;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+    using Microsoft.Xna.Framework.Content.Pipeline;
+    using Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler;
+    using Nine.Content.Pipeline.Xaml;
+    using Nine.Graphics.Materials;
+
+    [ContentTypeWriter]
+    [GeneratedCode("Content.Writer.tt", "1.1.0.0")]
+    [DebuggerStepThrough]
+    internal class BasicMaterialWriter : ContentTypeWriter<BasicMaterial>
+    {
+        protected override void Write(ContentWriter output, BasicMaterial value)
+        {
+            output.Write(value.DiffuseColor);
+            output.Write(value.EmissiveColor);
+            output.Write(value.SpecularColor);
+            output.Write(value.SpecularPower);
+            output.Write(value.VertexColorEnabled);
+            output.Write(value.LightingEnabled);
+            output.Write(value.PreferPerPixelLighting);
+            WriteObject(output, value, "SamplerState", value.SamplerState);
+            WriteObject(output, value, "Texture", value.Texture);
+            output.Write(value.Alpha);
+            output.Write(value.IsTransparent);
+            output.Write(value.IsAdditive);
+            output.Write(value.TwoSided);
+            WriteObject(output, value, "NextMaterial", value.NextMaterial);
+            output.Write(value.Name ?? string.Empty);
+            WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
+        }
+
+        private void WriteObject(ContentWriter output, object parent, string member, object value)
+        {
+            var property = new PropertyInstance(parent, member);
+            IDictionary<PropertyInstance, object> serializationData = XamlSerializer.SerializationData;
+            if (serializationData.ContainsKey(property))
+                output.WriteObject<object>(serializationData[property]);
+            else
+                output.WriteObject<object>(value);
+        }
+
+        public override string GetRuntimeReader(TargetPlatform targetPlatform)
+        {
+            return "Nine.Graphics.Materials.BasicMaterialReader, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+        }
+
+        public override string GetRuntimeType(TargetPlatform targetPlatform)
+        {
+            return "Nine.Graphics.Materials.BasicMaterial, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+        }
+    }
+}

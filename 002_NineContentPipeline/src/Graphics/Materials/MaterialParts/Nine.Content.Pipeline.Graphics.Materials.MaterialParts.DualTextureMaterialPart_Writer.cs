@@ -1,0 +1,46 @@
+namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
+{
+    using global::Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler;
+    /// <summary>
+    /// Writes data of type Nine.Graphics.Materials.MaterialParts.DualTextureMaterialPart for use with DualTextureMaterialPartReader.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Content.Writer.tt", "1.1.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [ContentTypeWriterAttribute()]
+    class DualTextureMaterialPartWriter : ContentTypeWriter<global::Nine.Graphics.Materials.MaterialParts.DualTextureMaterialPart>
+    {
+        protected override void Write(global::Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, global::Nine.Graphics.Materials.MaterialParts.DualTextureMaterialPart value)
+        {
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialPart)(value)).ParameterSuffix ?? string.Empty);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "Texture2", ((global::Nine.Graphics.Materials.MaterialParts.DualTextureMaterialPart)(value)).Texture2);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Object)(value)).Name ?? string.Empty);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "AttachedProperties", ((global::Nine.Object)(value)).AttachedProperties);
+        }
+
+        void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)
+        {
+            var primaryKey = new Content.Pipeline.Xaml.PropertyInstance(parent, member);
+            var serializationData = Content.Pipeline.Xaml.XamlSerializer.SerializationData;
+            if(serializationData.ContainsKey(primaryKey))
+                output.WriteObject(serializationData[primaryKey]);
+            else
+                output.WriteObject(value);
+        }
+    
+        public override string GetRuntimeReader(global::Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform targetPlatform)
+        {
+			if(targetPlatform == Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone)
+	            return "Nine.Content.NullReader, Nine, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+			else
+	            return "Nine.Graphics.Materials.MaterialParts.DualTextureMaterialPartReader, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+        }
+        
+        public override string GetRuntimeType(global::Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform targetPlatform)
+        {
+			if(targetPlatform == Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone)
+				return "System.Object, mscorlib, Version=2.0.0.0, Culture=neutral, publicKeyToken=b77a5c561934e089"; 
+			else
+	            return "Nine.Graphics.Materials.MaterialParts.DualTextureMaterialPart, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+        }
+    }
+}

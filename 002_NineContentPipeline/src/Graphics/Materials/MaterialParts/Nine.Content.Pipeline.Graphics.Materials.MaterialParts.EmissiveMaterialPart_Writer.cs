@@ -1,0 +1,49 @@
+namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
+{
+    using global::Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler;
+    /// <summary>
+    /// Writes data of type Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart for use with EmissiveMaterialPartReader.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Content.Writer.tt", "1.1.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [ContentTypeWriterAttribute()]
+    class EmissiveMaterialPartWriter : ContentTypeWriter<global::Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart>
+    {
+        protected override void Write(global::Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, global::Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart value)
+        {
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialPart)(value)).ParameterSuffix ?? string.Empty);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart)(value)).EmissiveMapEnabled);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart)(value)).EmissiveColorEnabled);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "EmissiveMap", ((global::Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart)(value)).EmissiveMap);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart)(value)).EmissiveColor);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Object)(value)).Name ?? string.Empty);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "AttachedProperties", ((global::Nine.Object)(value)).AttachedProperties);
+        }
+
+        void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)
+        {
+            var primaryKey = new Content.Pipeline.Xaml.PropertyInstance(parent, member);
+            var serializationData = Content.Pipeline.Xaml.XamlSerializer.SerializationData;
+            if(serializationData.ContainsKey(primaryKey))
+                output.WriteObject(serializationData[primaryKey]);
+            else
+                output.WriteObject(value);
+        }
+    
+        public override string GetRuntimeReader(global::Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform targetPlatform)
+        {
+			if(targetPlatform == Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone)
+	            return "Nine.Content.NullReader, Nine, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+			else
+	            return "Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPartReader, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+        }
+        
+        public override string GetRuntimeType(global::Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform targetPlatform)
+        {
+			if(targetPlatform == Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone)
+				return "System.Object, mscorlib, Version=2.0.0.0, Culture=neutral, publicKeyToken=b77a5c561934e089"; 
+			else
+	            return "Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+        }
+    }
+}

@@ -1,0 +1,92 @@
+namespace Nine.Content.Pipeline.Graphics.ObjectModel
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.ComponentModel;
+    using System.Windows.Markup;
+    using Microsoft.Xna.Framework;
+    using Microsoft.Xna.Framework.Graphics;
+    using Microsoft.Xna.Framework.Content;
+    using Microsoft.Xna.Framework.Content.Pipeline;
+    using Microsoft.Xna.Framework.Content.Pipeline.Graphics;
+    using Microsoft.Xna.Framework.Content.Pipeline.Processors;
+    using Nine.Content.Pipeline;
+    using Nine.Graphics.ObjectModel;
+    using System.Xaml;
+    [System.Diagnostics.DebuggerStepThrough()]
+    [RuntimeNameProperty("Name")]
+    [ContentSerializerRuntimeType("Nine.Graphics.ObjectModel.AmbientLight, Nine.Graphics")]
+    [System.CodeDom.Compiler.GeneratedCode("Content.Model.tt", "1.1.0.0")]
+    public class AmbientLightContent : IAttachedPropertyStore
+    {
+
+        [ContentSerializer(Optional = true)]
+        [DefaultValue("0.2, 0.2, 0.2")]
+        public virtual Vector3 AmbientLightColor { get; set; }
+        
+        [ContentSerializer(Optional = true)]
+        [DefaultValue("False")]
+        public virtual bool CastShadow { get; set; }
+        
+        [ContentSerializer(Optional = true)]
+        [DefaultValue("True")]
+        public virtual bool Enabled { get; set; }
+        
+        [ContentSerializer(Optional = true)]
+        public virtual string Name { get; set; }
+        
+        [ContentSerializer(Optional = true)]
+        [DefaultValue("0")]
+        public virtual float Order { get; set; }
+        
+        [ContentSerializer(Optional = true)]
+        public virtual object Tag { get; set; }
+        
+        [ContentSerializer(Optional = true)]
+        public virtual Matrix Transform { get; set; }
+        
+        class AttachedPropertyEntry
+        {
+            public System.Type Type;
+            public string MemberName;
+            public object Value;
+        }
+        [ContentSerializer(Optional=true)]
+        List<AttachedPropertyEntry> AttachedProperties = new List<AttachedPropertyEntry>();
+        public AmbientLightContent()
+        {
+            this.AmbientLightColor = (Vector3)TypeDescriptor.GetConverter(typeof(Vector3)).ConvertFromInvariantString("0.2, 0.2, 0.2");
+            this.CastShadow = (System.Boolean)TypeDescriptor.GetConverter(typeof(Boolean)).ConvertFromInvariantString("False");
+            this.Enabled = (System.Boolean)TypeDescriptor.GetConverter(typeof(Boolean)).ConvertFromInvariantString("True");
+            this.Order = (System.Single)TypeDescriptor.GetConverter(typeof(Single)).ConvertFromInvariantString("0");
+            this.Transform = new Matrix(1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f);
+        }
+        void IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<AttachableMemberIdentifier, object>[] array, int index)
+        {
+            foreach (var entry in this.AttachedProperties)
+            {
+                array[index++] = new KeyValuePair<AttachableMemberIdentifier, object>(new AttachableMemberIdentifier(entry.Type, entry.MemberName), entry.Value);
+            }
+        }
+        int IAttachedPropertyStore.PropertyCount
+        {
+            get { return this.AttachedProperties.Count; }
+        }
+        bool IAttachedPropertyStore.RemoveProperty(AttachableMemberIdentifier attachableMemberIdentifier)
+        {
+            return this.AttachedProperties.RemoveAll(entry => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName) > 0;
+        }
+        void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
+        {
+            this.AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
+        }
+        bool IAttachedPropertyStore.TryGetProperty(AttachableMemberIdentifier attachableMemberIdentifier, out object value)
+        {
+            var entry = this.AttachedProperties.FirstOrDefault(x => x.Type == attachableMemberIdentifier.DeclaringType && x.MemberName == attachableMemberIdentifier.MemberName);
+            value = entry != null ? entry.Value : null;
+            return entry != null;
+        }
+
+    }
+}

@@ -1,0 +1,46 @@
+namespace Nine.Content.Pipeline.Graphics.ParticleEffects
+{
+    [System.CodeDom.Compiler.GeneratedCode("Content.Writer.tt", "1.1.0.0")]
+    [System.Diagnostics.DebuggerStepThrough()]
+    [Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentTypeWriter()]
+    internal class PointEmitterWriter : Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentTypeWriter<Nine.Graphics.ParticleEffects.PointEmitter>
+    {
+        protected override void Write(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, Nine.Graphics.ParticleEffects.PointEmitter value)
+        {
+            output.Write(value.Spread);
+            output.Write(((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Enabled);
+            output.Write(((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).EmitCount);
+            output.Write(((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Emission);
+            WriteObject(output, value, "Delay", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Delay);
+            WriteObject(output, value, "Lifetime", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Lifetime);
+            WriteObject(output, value, "Duration", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Duration);
+            WriteObject(output, value, "Color", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Color);
+            WriteObject(output, value, "Size", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Size);
+            WriteObject(output, value, "Rotation", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Rotation);
+            WriteObject(output, value, "Speed", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Speed);
+            output.Write(((Nine.Transformable)(value)).Transform);
+            output.Write(((Nine.Object)(value)).Name ?? string.Empty);
+            WriteObject(output, value, "AttachedProperties", ((Nine.Object)(value)).AttachedProperties);
+        }
+
+        private void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)
+        {
+            var key = new Nine.Content.Pipeline.Xaml.PropertyInstance(parent, member);
+            var dic = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
+            if (dic.ContainsKey(key))
+                output.WriteObject(dic[key]);
+            else
+                output.WriteObject(value);
+        }
+
+        public override string GetRuntimeReader(Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform targetPlatform)
+        {
+            return "Nine.Graphics.ParticleEffects.PointEmitterReader, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+        }
+
+        public override string GetRuntimeType(Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform targetPlatform)
+        {
+            return "Nine.Graphics.ParticleEffects.PointEmitter, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using System.Xaml;
+namespace Nine.Content.Pipeline.Graphics.ParticleEffects
+{
+    
+    /// <summary>
+    /// Design-time settings for a size controller, serialized to the runtime type named above, with
+    /// a list of markup-attached properties.
+    /// </summary>
+    [ContentSerializerRuntimeType("Nine.Graphics.ParticleEffects.SizeController, Nine.Graphics")]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Content.Model.tt", "1.1.0.0")]
+    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
+    public class SizeControllerContent : IAttachedPropertyStore
+    {
+        [ContentSerializerAttribute(Optional=true)][DefaultValueAttribute(@"True")]
+        public virtual bool Enabled { get; set; }
+        [ContentSerializerAttribute(Optional=true)]
+        public virtual Range<float> EndSize { get; set; }
+        [ContentSerializerAttribute(Optional=true)]
+        private List<AttachedPropertyEntry> AttachedProperties = new List<AttachedPropertyEntry>();
+        public SizeControllerContent()
+        {
+            Enabled = (bool)TypeDescriptor.GetConverter(typeof(bool)).ConvertFromInvariantString(@"True");
+            // The range starts and ends at 1, so by default particles end at unchanged size.
+            EndSize = new Range<float>((float)TypeDescriptor.GetConverter(typeof(float)).ConvertFromInvariantString(@"1"), (float)TypeDescriptor.GetConverter(typeof(float)).ConvertFromInvariantString(@"1"));
+        }
+        /// <summary>
+        /// The caller must provide room for PropertyCount entries from index onward.
+        /// </summary>
+        void IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<AttachableMemberIdentifier, object>[] array, int index)
+        {
+            foreach (AttachedPropertyEntry entry in AttachedProperties)
+                array[index++] = new KeyValuePair<AttachableMemberIdentifier, object>(new AttachableMemberIdentifier(entry.Type, entry.MemberName), entry.Value);
+        }
+        int IAttachedPropertyStore.PropertyCount { get { return AttachedProperties.Count; } }
+        bool IAttachedPropertyStore.RemoveProperty(AttachableMemberIdentifier attachableMemberIdentifier)
+        {
+            // Matches on both declaring type and member name and removes all duplicates; true if
+            // at least one went.
+            return AttachedProperties.RemoveAll((AttachedPropertyEntry entry) => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName) > 0;
+        }
+        void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
+        {
+            // Always appends, so a repeated set leaves the older entry in place and counts twice.
+            AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
+        }
+        bool IAttachedPropertyStore.TryGetProperty(AttachableMemberIdentifier attachableMemberIdentifier, out object value)
+        {
+            // Only the first matching entry is returned, which is the earliest set value.
+            var e = AttachedProperties.FirstOrDefault((AttachedPropertyEntry entry) => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName);
+            value = e != null ? e.Value : null;
+            return e != null;
+        }
+        private class AttachedPropertyEntry
+        {
+            public Type Type;
+            public string MemberName;
+            public object Value;
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using System.Xaml;
+namespace Nine.Content.Pipeline.Graphics.ParticleEffects
+{
+    
+    /// <summary>
+    /// Design-time settings for a speed controller, serialized to the runtime type named above,
+    /// with a list of markup-attached properties.
+    /// </summary>
+    [ContentSerializerRuntimeType("Nine.Graphics.ParticleEffects.SpeedController, Nine.Graphics")]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Content.Model.tt", "1.1.0.0")]
+    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
+    public class SpeedControllerContent : IAttachedPropertyStore
+    {
+        [ContentSerializerAttribute(Optional=true)][DefaultValueAttribute(@"True")]
+        public virtual bool Enabled { get; set; }
+        [ContentSerializerAttribute(Optional=true)]
+        public virtual Range<float> EndSpeed { get; set; }
+        [ContentSerializerAttribute(Optional=true)]
+        private List<AttachedPropertyEntry> AttachedProperties = new List<AttachedPropertyEntry>();
+        public SpeedControllerContent()
+        {
+            Enabled = (bool)TypeDescriptor.GetConverter(typeof(bool)).ConvertFromInvariantString(@"True");
+            // Both ends are 0, so by default particles end with zero speed.
+            EndSpeed = new Range<float>((float)TypeDescriptor.GetConverter(typeof(float)).ConvertFromInvariantString(@"0"), (float)TypeDescriptor.GetConverter(typeof(float)).ConvertFromInvariantString(@"0"));
+        }
+        /// <summary>
+        /// The array needs room for PropertyCount entries from index onward.
+        /// </summary>
+        void IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<AttachableMemberIdentifier, object>[] array, int index)
+        {
+            foreach (AttachedPropertyEntry entry in AttachedProperties)
+                array[index++] = new KeyValuePair<AttachableMemberIdentifier, object>(new AttachableMemberIdentifier(entry.Type, entry.MemberName), entry.Value);
+        }
+        int IAttachedPropertyStore.PropertyCount { get { return AttachedProperties.Count; } }
+        bool IAttachedPropertyStore.RemoveProperty(AttachableMemberIdentifier attachableMemberIdentifier)
+        {
+            // Removes all entries with the same declaring type and member name; true if any
+            // existed.
+            return AttachedProperties.RemoveAll((AttachedPropertyEntry entry) => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName) > 0;
+        }
+        void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
+        {
+            // Appends even when the key already exists, so duplicates are possible.
+            AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
+        }
+        bool IAttachedPropertyStore.TryGetProperty(AttachableMemberIdentifier attachableMemberIdentifier, out object value)
+        {
+            // With duplicates present, the first added value is the one returned.
+            var e = AttachedProperties.FirstOrDefault((AttachedPropertyEntry entry) => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName);
+            value = e != null ? e.Value : null;
+            return e != null;
+        }
+        private class AttachedPropertyEntry
+        {
+            public Type Type;
+            public string MemberName;
+            public object Value;
+        }
+    }
+}

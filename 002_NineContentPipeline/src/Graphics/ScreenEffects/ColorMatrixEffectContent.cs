@@ -1,0 +1,79 @@
+namespace Nine.Content.Pipeline.Graphics.ScreenEffects
+{
+    using Microsoft.Xna.Framework;
+    using Microsoft.Xna.Framework.Content;
+    using Microsoft.Xna.Framework.Content.Pipeline.Graphics;
+    using Nine.Graphics.ScreenEffects;
+    using System;
+    using System.CodeDom.Compiler;
+    using System.Diagnostics;
+    using System.Linq;
+    using System.Xaml;
+    using System.Windows.Markup;
+    using System.Collections.Generic;
+    using Nine.Content.Pipeline.Xaml;
+    
+    
+    [RuntimeNameProperty("Name")]
+    [ContentSerializerRuntimeType("Nine.Graphics.ScreenEffects.ColorMatrixEffect, Nine.Graphics")]
+    [DebuggerStepThrough()]
+    [GeneratedCode("Content.Model.tt", "1.1.0.0")]
+    public class ColorMatrixEffectContent : IAttachedPropertyStore
+    {
+        private class AttachedPropertyEntry
+        {
+            public Type Type;
+            public string MemberName;
+            public object Value;
+        }
+
+
+        [ContentSerializer(Optional=true)]
+        public virtual string Name { get; set; }
+        
+        [ContentSerializer(Optional=true)]
+        public virtual object Tag { get; set; }
+        
+        [ContentSerializer(Optional=true)]
+        public virtual Matrix Transform { get; set; }
+
+
+        [ContentSerializer(Optional=true)]
+        List<AttachedPropertyEntry> AttachedProperties = new List<AttachedPropertyEntry>();
+    
+        public ColorMatrixEffectContent()
+        {
+            this.Transform = new Matrix(0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F);
+        }
+        
+        void IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<AttachableMemberIdentifier, object>[] array, int index)
+        {
+            foreach (AttachedPropertyEntry entry in AttachedProperties)
+            {
+                array[index++] = new KeyValuePair<AttachableMemberIdentifier, object>(new AttachableMemberIdentifier(entry.Type, entry.MemberName), entry.Value);
+            }
+        }
+        
+        int IAttachedPropertyStore.PropertyCount 
+        {
+            get { return AttachedProperties.Count; }
+        }
+        
+        bool IAttachedPropertyStore.RemoveProperty(AttachableMemberIdentifier attachableMemberIdentifier)
+        {
+            return AttachedProperties.RemoveAll(entry => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName) > 0;
+        }
+        
+        void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
+        {
+            AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
+        }
+        
+        bool IAttachedPropertyStore.TryGetProperty(AttachableMemberIdentifier attachableMemberIdentifier, out object value)
+        {
+            var item = AttachedProperties.FirstOrDefault(entry => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName);
+            value = item != null ? item.Value : null;
+            return item != null;
+        }
+    }
+}

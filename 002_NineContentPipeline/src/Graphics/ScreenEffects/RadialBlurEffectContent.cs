@@ -1,0 +1,82 @@
+namespace Nine.Content.Pipeline.Graphics.ScreenEffects
+{
+    using System;
+    using Microsoft.Xna.Framework;
+    using Microsoft.Xna.Framework.Content;
+    using Microsoft.Xna.Framework.Content.Pipeline;
+    using Microsoft.Xna.Framework.Content.Pipeline.Processors;
+    using Microsoft.Xna.Framework.Graphics;
+    using Nine.Graphics;
+    using System.ComponentModel;
+    using global::System.Windows.Markup;
+    using global::System.Xaml;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
+    using global::System.CodeDom.Compiler;
+    using global::System.Diagnostics;
+    using Nine.Content.Pipeline.Design;
+    
+    /// <summary>
+    /// Describes a radial blur effect.
+    /// </summary>
+    [ContentSerializerRuntimeType("Nine.Graphics.ScreenEffects.RadialBlurEffect, Nine.Graphics")]
+    [GeneratedCode("Content.Model.tt", "1.1.0.0"), DebuggerStepThrough]
+    [RuntimeNameProperty("Name")]
+    public class RadialBlurEffectContent : IAttachedPropertyStore
+    {
+        [ContentSerializer(Optional = true)]
+        [DefaultValue("0")]
+        public virtual float BlurAmount { get; set; }
+        
+        [DefaultValue("0, 0")]
+        [ContentSerializer(Optional = true)]
+        public virtual Microsoft.Xna.Framework.Vector2 Center { get; set; }
+        
+        [ContentSerializer(Optional = true)]
+        public virtual string Name { get; set; }
+        
+        [ContentSerializer(Optional = true)]
+        public virtual object Tag { get; set; }
+        
+        [ContentSerializer(Optional = true)]
+        private List<AttachedPropertyEntry> AttachedProperties = new List<AttachedPropertyEntry>();
+        private class AttachedPropertyEntry
+        {
+            public Type Type;
+            public string MemberName;
+            public object Value;
+        }
+
+        public RadialBlurEffectContent()
+        {
+            BlurAmount = 0f;
+            Center = Microsoft.Xna.Framework.Vector2.Zero;
+        }
+
+        void IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<AttachableMemberIdentifier, object>[] array, int index)
+        {
+            foreach (var vp in AttachedProperties)
+                array[index++] = new KeyValuePair<AttachableMemberIdentifier, object>(new AttachableMemberIdentifier(vp.Type, vp.MemberName), vp.Value);
+        }
+        int IAttachedPropertyStore.PropertyCount
+        {
+            get { return AttachedProperties.Count; }
+        }
+        bool IAttachedPropertyStore.RemoveProperty(AttachableMemberIdentifier attachableMemberIdentifier)
+        {
+            return AttachedProperties.RemoveAll(entry => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName) > 0;
+        }
+        void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
+        {
+            AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
+        }
+        bool IAttachedPropertyStore.TryGetProperty(AttachableMemberIdentifier attachableMemberIdentifier, out object value)
+        {
+            var entry = AttachedProperties.FirstOrDefault(e => e.Type == attachableMemberIdentifier.DeclaringType && e.MemberName == attachableMemberIdentifier.MemberName);
+            value = entry != null ? entry.Value : null;
+            return entry != null;
+        }
+
+    }
+
+}

@@ -1,0 +1,61 @@
+namespace Nine.Content.Pipeline.Graphics
+{
+    using System.CodeDom.Compiler;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+    using Microsoft.Xna.Framework.Content.Pipeline;
+    using Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler;
+    using Nine.Content.Pipeline.Xaml;
+    using Nine.Graphics;
+
+    [GeneratedCode("Content.Writer.tt", "1.1.0.0")]
+    [DebuggerStepThrough]
+    [ContentTypeWriter]
+    internal class SpotLightWriter : ContentTypeWriter<SpotLight>
+    {
+        protected override void Write(ContentWriter output, SpotLight value)
+        {
+            if (output.TargetPlatform == TargetPlatform.WindowsPhone)
+                return;
+
+            output.Write(value.SpecularColor);
+            output.Write(value.DiffuseColor);
+            output.Write(value.Range);
+            output.Write(value.Attenuation);
+            output.Write(value.InnerAngle);
+            output.Write(value.OuterAngle);
+            output.Write(value.Falloff);
+            output.Write(value.Enabled);
+            output.Write(value.Order);
+            output.Write(value.CastShadow);
+            WriteObject(output, value, "ShadowMap", value.ShadowMap);
+            output.Write(value.Transform);
+            output.Write(value.Name ?? string.Empty);
+            WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
+        }
+
+        private void WriteObject(ContentWriter output, object parent, string member, object value)
+        {
+            var property = new PropertyInstance(parent, member);
+            IDictionary<PropertyInstance, object> serializationData = XamlSerializer.SerializationData;
+            if (serializationData.ContainsKey(property))
+                output.WriteObject<object>(serializationData[property]);
+            else
+                output.WriteObject<object>(value);
+        }
+
+        public override string GetRuntimeReader(TargetPlatform targetPlatform)
+        {
+            if (targetPlatform == TargetPlatform.WindowsPhone)
+                return "Nine.Content.NullReader, Nine, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+            return "Nine.Graphics.SpotLightReader, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+        }
+
+        public override string GetRuntimeType(TargetPlatform targetPlatform)
+        {
+            if (targetPlatform == TargetPlatform.WindowsPhone)
+                return "System.Object, mscorlib, Version=2.0.0.0, Culture=neutral, publicKeyToken=b77a5c561934e089";
+            return "Nine.Graphics.SpotLight, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
+        }
+    }
+}
