@@ -42,7 +42,7 @@ namespace XNA.Blend.Parser
                 {
                     // The stored rotation is in W, X, Y, Z order, while Quaternion takes X, Y, Z,
                     // W, so index 0 moves to the last argument.
-                    m = Matrix.Transform(m, new Quaternion(
+                    m *= Matrix.CreateFromQuaternion(new Quaternion(
                         Rotation[1], 
                         Rotation[2], 
                         Rotation[3], 

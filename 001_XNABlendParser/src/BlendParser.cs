@@ -320,7 +320,7 @@ namespace XNA.Blend.Parser
                     XmlNodeList beziertriples = this.XmlDocument.FindFileBlocks("DATA", "BezTriple", curve["bezt"].InnerText);
                     foreach (XmlElement beziert in beziertriples)
                     {
-                        this.ParseBezierTriplet(propFramesListMap, this.@from(curve), bonename, beziert);
+                        this.ParseBezierTriplet(propFramesListMap, ActionValExtensions.from(this, curve), bonename, beziert);
                     }
                 }
                 // Curves form a linked list through next, so each curve is visited once, in file
