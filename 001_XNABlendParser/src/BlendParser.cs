@@ -52,6 +52,9 @@ namespace XNA.Blend.Parser
                 // IntermediateDirectory is joined without a separator, so it must already end with
                 // one.
                 string dumppath = context.IntermediateDirectory + Path.GetFileName(path) + ".dump.xml";
+                // MonoGame creates the intermediate folder only after the import, so on a clean
+                // build it does not exist yet here.
+                Directory.CreateDirectory(context.IntermediateDirectory);
                 XmlDocument.Save(dumppath);
                 this.Log("dumped xml representation of blend file [" + dumppath + "]");
             }
@@ -112,9 +115,7 @@ namespace XNA.Blend.Parser
                     BMat.Identity = MainID;
                     BMat.DiffuseColor = ParseVector3(material["sss_col"].InnerText);
                     BMat.EmissiveColor = Vector3.Zero;
-                    // Alpha is parsed as an integer, so a fractional alpha in the file makes
-                    // int.Parse throw.
-                    BMat.Alpha = ((float)int.Parse(material["alpha"].InnerText));
+                    BMat.Alpha = float.Parse(material["alpha"].InnerText, CultureInfo.InvariantCulture);
                     BMat.SpecularColor = Vector3.Zero;
 
                     string[] tmp = material["mtex"].InnerText.Split(new[] { ',' });
@@ -614,10 +615,8 @@ namespace XNA.Blend.Parser
         {
             XmlElement scene = XmlDocument.FindFileBlock("SC", "Scene");
             Log("parsing scene [" + ParseBlendName(scene["id"]["name"]) + "]");
-            // Both values are parsed as integers, so a fractional value in the file makes
-            // int.Parse throw.
-            float parsed_fps = int.Parse(scene["r"]["frs_sec"].InnerText);
-            float parsed_fpsbase = int.Parse(scene["r"]["frs_sec_base"].InnerText);
+            float parsed_fps = float.Parse(scene["r"]["frs_sec"].InnerText, CultureInfo.InvariantCulture);
+            float parsed_fpsbase = float.Parse(scene["r"]["frs_sec_base"].InnerText, CultureInfo.InvariantCulture);
             // The scene rate is frs_sec divided by frs_sec_base, e.g. 30 / 1 gives 30 fps; a base
             // of 0 makes the float division yield infinity rather than throw.
             this.AnimationFPS = parsed_fps / parsed_fpsbase;

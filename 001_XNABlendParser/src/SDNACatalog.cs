@@ -125,16 +125,15 @@ namespace XNA.Blend.Parser
 					SDNAField sf = new SDNAField ();
 					sf.Type = r.ReadInt16 ();
 					sf.Name = r.ReadInt16 ();
-					// A pointer adds only the pointer size, even for a pointer array; a
-					// non-pointer array adds the type length times every dimension, for example a
-					// 4-byte type with "2,3" adds 24.
-					if (Names [sf.Name].IsPointer) {
+					// An array adds its element length (the pointer size for a pointer array)
+					// times every dimension, for example a 4-byte type with "2,3" adds 24.
+					if (Names [sf.Name].IsPointer && !Names [sf.Name].IsArray) {
 						totalLen += (int)r.pointersize;
 					} else if (Names [sf.Name].IsArray) {
 						string[] arrayIndexes = Names [sf.Name].ArrayIndexes.Split (new char[] {
 							','
 						});
-						int arrayLen = Types [sf.Type].Length;
+						int arrayLen = Names [sf.Name].IsPointer ? (int)r.pointersize : Types [sf.Type].Length;
 						foreach (string arrayIndex in arrayIndexes) {
 							arrayLen *= int.Parse (arrayIndex);
 						}

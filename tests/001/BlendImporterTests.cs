@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content.Pipeline.Graphics;
+using MonoGame.Framework.Content.Pipeline.Builder;
+using Xunit;
+
+namespace XNA.Blend.Tests
+{
+    public class BlendImporterTests
+    {
+        // Job 1: the pipeline host imports the generated .blend (8- and 4-byte pointers) and builds a Model .xnb.
+        [Theory, InlineData(true), InlineData(false)]
+        public void ImportsBlendAndBuildsModel(bool ptr64)
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string blend = SampleBlend.Write(dir, ptr64);
+            if (ptr64)
+                Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "../../../../Content/sample.blend")), File.ReadAllBytes(blend));
+
+            var manager = new PipelineManager(dir, Path.Combine(dir, "bin"), Path.Combine(dir, "obj"));
+            manager.AddAssembly(typeof(BlendImporter).Assembly.Location);
+            manager.BuildContent(blend, Path.Combine(dir, "bin", "sample.xnb"), "BlendImporter", "ModelProcessor");
+            Assert.True(File.Exists(Path.Combine(dir, "bin", "sample.xnb")));
+            Assert.DoesNotContain("TODO", File.ReadAllText(Path.Combine(dir, "obj", "sample.blend.dump.xml")));
+
+            var root = ((BlendImporter)manager.CreateImporter("BlendImporter")).Import(blend, null);
+            var mesh = (MeshContent)root.Children[0];
+            var geometry = mesh.Geometry.Single();
+            Assert.Equal(new[] { new Vector3(-1, -1, 0), new Vector3(1, -1, 0), new Vector3(1, 1, 0), new Vector3(-1, 1, 0) }, mesh.Positions);
+            Assert.Equal(new[] { 2, 1, 0, 3, 2, 0 }, geometry.Indices.Select(i => geometry.Vertices.PositionIndices[i]));
+            Assert.All(geometry.Vertices.Channels.Get<Vector3>(VertexChannelNames.Normal()), n => Assert.Equal(Vector3.UnitZ, n));
+            Assert.Equal(geometry.Vertices.Positions.Select(p => new Vector2((p.X + 1) / 2, 1 - (p.Y + 1) / 2)),
+                geometry.Vertices.Channels.Get<Vector2>(VertexChannelNames.TextureCoordinate(0)));
+            var material = (BasicMaterialContent)geometry.Material;
+            Assert.Equal(0.5f, material.Alpha);
+            Assert.Equal(Path.Combine(dir, "sample.png"), material.Texture.Filename);
+
+            var armature = (BoneContent)root.Children[1];
+            Func<NodeContent, string> tree = null;
+            tree = n => n.Name + (n.Children.Count > 0 ? "(" + string.Join(",", n.Children.Select(tree)) + ")" : "");
+            Assert.Equal("Armature(root(top(RCollar(Rfinger)),LPelvis(LThigh),RPelvis(RThigh)))", tree(armature));
+            var action = armature.Animations["Action"];
+            Assert.Equal(TimeSpan.FromSeconds(0.5), action.Duration);
+            Assert.Equal(new[] { "root", "top" }, action.Channels.Keys);
+            Assert.Equal(new Vector3(1, 2, 3), action.Channels["root"].Last().Transform.Translation);
+            Assert.Equal(new[] { TimeSpan.Zero, TimeSpan.FromSeconds(0.5) }, action.Channels["top"].Select(k => k.Time));
+        }
+
+        [Fact]
+        public void NonTrianglePolygonThrows()
+        {
+            string blend = SampleBlend.Write(Directory.CreateTempSubdirectory().FullName, quad: true);
+            var e = Assert.Throws<Exception>(() => new BlendImporter().Import(blend, null));
+            Assert.StartsWith("Only Trianglelist-Polygons are supportet!", e.Message);
+        }
+    }
+}
