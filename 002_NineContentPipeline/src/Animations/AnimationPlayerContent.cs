@@ -14,7 +14,7 @@ using IServiceProvider = System.IServiceProvider;
 namespace Nine.Content.Pipeline.Animations {
     [GeneratedCode("Content.Model.tt", "1.1.0.0"), ContentSerializerRuntimeType("Nine.Animations.AnimationPlayer, Nine"), DebuggerStepThrough]	
 	[System.Windows.Markup.ContentProperty("Animations")]
-	public class AnimationPlayerContent : Dictionary, System.Xaml.IAttachedPropertyStore {
+	public class AnimationPlayerContent : System.Xaml.IAttachedPropertyStore {
 		[ContentSerializer(Optional = true)]
 		public virtual Dictionary<string, object> Animations { get; set; }
 		[ContentSerializer(Optional = true)]

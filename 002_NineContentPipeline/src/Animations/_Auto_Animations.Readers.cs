@@ -10,11 +10,8 @@ using Microsoft.Xna.Framework.Content.Pipeline.Graphics;
 using Microsoft.Xna.Framework.Content.Pipeline.Processors;
 using Microsoft.Xna.Framework.Content.Pipeline.Serialization;
 using Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler;
-using Microsoft.Xna.Framework.Content.Pipeline.Tasks;
-using Microsoft.Xna.Framework.Content.Pipeline.Audio.Effects;
 using Microsoft.Xna.Framework.Content.Pipeline.Builder;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Utilities;
 using Nine.Animations;
 using Nine.Content.Pipeline.Xaml;
 

@@ -12,7 +12,6 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
     using Microsoft.Xna.Framework.Content.Pipeline.Graphics;
     using Microsoft.Xna.Framework.Content.Pipeline.Processors;
     using Nine.Content.Pipeline;
-    using Nine.Graphics.ObjectModel;
     using System.Xaml;
     [System.Diagnostics.DebuggerStepThrough()]
     [RuntimeNameProperty("Name")]

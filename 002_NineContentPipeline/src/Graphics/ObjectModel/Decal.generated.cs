@@ -12,7 +12,6 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
     using Nine.Content.Pipeline.Animations;
     using Microsoft.Xna.Framework.Graphics;
     using Microsoft.Xna.Framework.Content;
-    using Nine.Graphics.ObjectModel;
     using Microsoft.Xna.Framework.Content.Pipeline.Graphics;
 
     [ContentProperty("Material")]

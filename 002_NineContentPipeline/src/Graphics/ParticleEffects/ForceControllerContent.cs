@@ -11,13 +11,9 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 	using System.Windows.Markup;
 	using Microsoft.Xna.Framework.Audio;
 	using Microsoft.Xna.Framework.Input.Touch;
-	using Microsoft.Xna.Framework.GamerServices;
-	using Microsoft.Xna.Framework.Net;
-	using Microsoft.Xna.Framework.Storage;
 	using Microsoft.Xna.Framework.Content;
 	using Microsoft.Xna.Framework.Graphics;
 	using Nine;
-	using Nine.Graphics.Effects;
 	using Nine.Graphics.ParticleEffects;
 	/// <summary>
 	/// Force controller content

@@ -3,7 +3,6 @@ namespace Nine.Content.Pipeline.Graphics.ScreenEffects
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Content;
     using Microsoft.Xna.Framework.Content.Pipeline.Graphics;
-    using Nine.Graphics.ScreenEffects;
     using System;
     using System.CodeDom.Compiler;
     using System.ComponentModel;

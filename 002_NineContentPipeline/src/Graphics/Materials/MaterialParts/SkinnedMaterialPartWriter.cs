@@ -16,15 +16,15 @@ namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
     {
         protected override void Write(ContentWriter output, Nine.Graphics.Materials.MaterialParts.SkinnedMaterialPart value)
         {
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 output.Write(value.ParameterSuffix ?? String.Empty);
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 output.Write(value.MaxBones);
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 output.Write(value.WeightsPerVertex);
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 output.Write(value.Name ?? String.Empty);
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
         }
         void WriteObject(ContentWriter output, object parent, string member, object value)
@@ -39,14 +39,14 @@ namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
         
         public override string GetRuntimeReader(TargetPlatform targetPlatform)
         {
-            if (targetPlatform == TargetPlatform.Windows)
+            if (targetPlatform == TargetPlatform.WindowsPhone)
                 return "Nine.Content.NullReader, Nine, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
             return "Nine.Graphics.Materials.MaterialParts.SkinnedMaterialPartReader, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
         }
         
         public override string GetRuntimeType(TargetPlatform targetPlatform)
         {
-            if (targetPlatform == TargetPlatform.Windows)
+            if (targetPlatform == TargetPlatform.WindowsPhone)
                 return "System.Object, mscorlib, Version=2.0.0.0, Culture=neutral, publicKeyToken=b77a5c561934e089";
             return "Nine.Graphics.Materials.MaterialParts.SkinnedMaterialPart, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
         }

@@ -16,21 +16,21 @@ namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
     {
         protected override void Write(ContentWriter output, Nine.Graphics.Materials.MaterialParts.SpecularMaterialPart value)
         {
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 output.Write(value.ParameterSuffix ?? String.Empty);
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 output.Write(value.SpecularMapEnabled);
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 output.Write(value.SpecularColorEnabled);
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 WriteObject(output, value, "SpecularMap", value.SpecularMap);
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 output.Write(value.SpecularColor);
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 output.Write(value.SpecularPower);
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 output.Write(value.Name ?? String.Empty);
-            if (output.TargetPlatform != TargetPlatform.Windows)
+            if (output.TargetPlatform != TargetPlatform.WindowsPhone)
                 WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
         }
         void WriteObject(ContentWriter output, object parent, string member, object value)
@@ -45,14 +45,14 @@ namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
         
         public override string GetRuntimeReader(TargetPlatform targetPlatform)
         {
-            if (targetPlatform == TargetPlatform.Windows)
+            if (targetPlatform == TargetPlatform.WindowsPhone)
                 return "Nine.Content.NullReader, Nine, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
             return "Nine.Graphics.Materials.MaterialParts.SpecularMaterialPartReader, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
         }
         
         public override string GetRuntimeType(TargetPlatform targetPlatform)
         {
-            if (targetPlatform == TargetPlatform.Windows)
+            if (targetPlatform == TargetPlatform.WindowsPhone)
                 return "System.Object, mscorlib, Version=2.0.0.0, Culture=neutral, publicKeyToken=b77a5c561934e089";
             return "Nine.Graphics.Materials.MaterialParts.SpecularMaterialPart, Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
         }

@@ -1,0 +1,9 @@
+namespace Nine.Content.Pipeline.Graphics.ObjectModel
+{
+    /// <summary>
+    /// An entry of DisplayObjectContent.TransformBindings.
+    /// </summary>
+    public class TransformBindingContent
+    {
+    }
+}
