@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Nine;
 using Nine.Animations;
 using Nine.Graphics;
-using Nine.Graphics.PolygonModels;
+using Model = Microsoft.Xna.Framework.Graphics.Model;
 
 namespace SLXnaGameLib
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System.Windows;
-using SlXnaDemoLib.Control;
 
 namespace SlXnaDemoLib.Sprite2D
 {

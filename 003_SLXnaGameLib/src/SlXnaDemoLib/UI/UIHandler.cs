@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using SlXnaDemoLib.Control;
 using Microsoft.Xna.Framework;
 
 namespace SlXnaDemoLib.UI
