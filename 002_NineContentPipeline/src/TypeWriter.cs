@@ -4,6 +4,7 @@ namespace Nine.Content.Pipeline
     using Microsoft.Xna.Framework.Content;
     using Microsoft.Xna.Framework.Content.Pipeline;
     using Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler;
+    using Microsoft.Xna.Framework.Content.Pipeline.Serialization.Intermediate;
 
     /// <summary>
     /// Writes a System.Type as its assembly-qualified name, so the reflective writer does not walk
@@ -38,6 +39,24 @@ namespace Nine.Content.Pipeline
         protected override Type Read(ContentReader input, Type existingInstance)
         {
             return Type.GetType(input.ReadString());
+        }
+    }
+
+    /// <summary>
+    /// Reads and writes a System.Type in XML content as its assembly-qualified name, so the
+    /// XmlImporter does not walk the members of System.Type either.
+    /// </summary>
+    [ContentTypeSerializer]
+    internal class TypeSerializer : ContentTypeSerializer<Type>
+    {
+        protected override void Serialize(IntermediateWriter output, Type value, ContentSerializerAttribute format)
+        {
+            output.Xml.WriteString(value.AssemblyQualifiedName);
+        }
+
+        protected override Type Deserialize(IntermediateReader input, ContentSerializerAttribute format, Type existingInstance)
+        {
+            return Type.GetType(input.Xml.ReadContentAsString());
         }
     }
 }
