@@ -153,13 +153,7 @@ namespace Nine.Content.Pipeline.Tests
         [Fact]
         public void BasicScreenEffectBuildsThroughSelfProcessor()
         {
-            string dir = Directory.CreateTempSubdirectory().FullName, source = Path.Combine(dir, "effect.xml"), output = Path.Combine(dir, "bin", "effect.xnb");
-            File.WriteAllText(source, "<XnaContent><Asset Type=\"Nine.Content.Pipeline.Graphics.ScreenEffects.BasicScreenEffectContent\"><Effect Type=\"string\">Effects/Blur</Effect></Asset></XnaContent>");
-            var manager = new PipelineManager(dir, Path.Combine(dir, "bin"), Path.Combine(dir, "obj"));
-            manager.AddAssembly(typeof(SelfProcessor).Assembly.Location);
-            manager.BuildContent(source, output, "XmlImporter", "SelfProcessor");
-
-            var xnb = Xnb.Open(output);
+            var xnb = Xnb.Build("BasicScreenEffectContent", "SelfProcessor");
             AssertRuntime("Nine.Graphics.ScreenEffects.BasicScreenEffect, Nine.Graphics", xnb.ReadReader());
             AssertReference("Effects/Blur", xnb);
             Assert.True(xnb.ReadBoolean()); // Enabled

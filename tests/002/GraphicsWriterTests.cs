@@ -15,17 +15,6 @@ namespace Nine.Content.Pipeline.Tests
         const string Version = ", Nine.Graphics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9";
         const string Dictionary = "Microsoft.Xna.Framework.Content.DictionaryReader`2[[System.String";
 
-        // Builds the sample asset Content/<asset>.xml in the pipeline host: the XML importer builds the
-        // engine object, the pass-through processor hands it to its writer.
-        static Xnb Build(string asset)
-        {
-            string dir = Directory.CreateTempSubdirectory().FullName;
-            var manager = new PipelineManager(dir, Path.Combine(dir, "bin"), Path.Combine(dir, "obj"));
-            manager.AddAssembly(typeof(XamlSerializer).Assembly.Location);
-            manager.BuildContent(Path.Combine(AppContext.BaseDirectory, "../../../../Content", asset + ".xml"), Path.Combine(dir, "bin", asset + ".xnb"), "XmlImporter", "PassThroughProcessor");
-            return Xnb.Open(Path.Combine(dir, "bin", asset + ".xnb"));
-        }
-
         static void ReadName(Xnb xnb, string name)
         {
             Assert.Equal(name, xnb.ReadString());
@@ -37,7 +26,7 @@ namespace Nine.Content.Pipeline.Tests
         [Fact]
         public void BuildsParticleEffectAsset()
         {
-            var xnb = Build("ParticleEffect");
+            var xnb = Xnb.Build("ParticleEffect");
             Action<float, float> range = (min, max) =>
             {
                 Assert.StartsWith("Microsoft.Xna.Framework.Content.ReflectiveReader`1[[Nine.Range`1[[System.Single", xnb.ReadReader());
@@ -86,7 +75,7 @@ namespace Nine.Content.Pipeline.Tests
         [Fact]
         public void BuildsSphereAsset()
         {
-            var xnb = Build("Sphere");
+            var xnb = Xnb.Build("Sphere");
             Assert.Equal("Nine.Graphics.Primitives.SphereReader" + Version, xnb.ReadReader());
             Assert.Equal(12, xnb.ReadInt32());
             Assert.True(xnb.ReadBoolean());
@@ -103,7 +92,7 @@ namespace Nine.Content.Pipeline.Tests
         [Fact]
         public void BuildsBasicMaterialAsset()
         {
-            var xnb = Build("BasicMaterial");
+            var xnb = Xnb.Build("BasicMaterial");
             Assert.Equal("Nine.Graphics.Materials.BasicMaterialReader" + Version, xnb.ReadReader());
             Assert.Equal(Vector3.UnitX, xnb.ReadVector3());
             Assert.Equal(Vector3.Zero, xnb.ReadVector3());
@@ -127,7 +116,7 @@ namespace Nine.Content.Pipeline.Tests
         [Fact]
         public void BuildsModelAsset()
         {
-            var xnb = Build("Model");
+            var xnb = Xnb.Build("Model");
             Assert.Equal("Nine.Graphics.ModelReader" + Version, xnb.ReadReader());
             Assert.Equal(1, xnb.ReadUInt16());
             Assert.Equal("Nine.Graphics.ModelMeshReader" + Version, xnb.ReadReader());
@@ -153,7 +142,7 @@ namespace Nine.Content.Pipeline.Tests
         [Fact]
         public void BuildsPointLightAsset()
         {
-            var xnb = Build("PointLight");
+            var xnb = Xnb.Build("PointLight");
             Assert.Equal("Nine.Graphics.PointLightReader" + Version, xnb.ReadReader());
             Assert.Equal(Vector3.One, xnb.ReadVector3());
             Assert.Equal(new Vector3(1, 0.5f, 0), xnb.ReadVector3());

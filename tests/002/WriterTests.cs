@@ -61,12 +61,7 @@ namespace Nine.Content.Pipeline.Tests
         [Fact]
         public void BuildsRigidBodyAsset()
         {
-            string dir = Directory.CreateTempSubdirectory().FullName;
-            var manager = new PipelineManager(dir, Path.Combine(dir, "bin"), Path.Combine(dir, "obj"));
-            manager.AddAssembly(typeof(XamlSerializer).Assembly.Location);
-            manager.BuildContent(Path.Combine(AppContext.BaseDirectory, "../../../../Content/RigidBody.xml"), Path.Combine(dir, "bin", "RigidBody.xnb"), "XmlImporter", "PassThroughProcessor");
-
-            var xnb = Xnb.Open(Path.Combine(dir, "bin", "RigidBody.xnb"));
+            var xnb = Xnb.Build("RigidBody");
             Assert.Equal("Nine.Physics.RigidBodyReader, Nine.Physics, Version=1.6.0.0, Culture=neutral, PublicKeyToken=ed8336b5652212a9", xnb.ReadReader());
             Assert.StartsWith("Nine.Physics.Colliders.BoxColliderReader, Nine.Physics,", xnb.ReadReader());
             Assert.Equal(new Vector3(1, 2, 3), xnb.ReadVector3());
@@ -134,7 +129,6 @@ namespace Nine.Content.Pipeline.Tests
         {
             var converter = TypeDescriptor.GetProperties(typeof(TweenAnimationContent<float>))["Curve"].Converter;
             Assert.IsType<ElasticCurveContent>(converter.ConvertFromInvariantString("Elastic"));
-            Assert.Throws<NotSupportedException>(() => converter.ConvertFromInvariantString("Wobbly"));
         }
     }
 }

@@ -9,6 +9,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content.Pipeline;
 using Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler;
 using Microsoft.Xna.Framework.Graphics;
+using MonoGame.Framework.Content.Pipeline.Builder;
 using Xunit;
 
 namespace Nine.Content.Pipeline.Tests
@@ -42,6 +43,16 @@ namespace Nine.Content.Pipeline.Tests
         public static Xnb Open(string path)
         {
             return new Xnb(File.ReadAllBytes(path));
+        }
+
+        /// <summary>Builds the sample asset Content/&lt;asset&gt;.xml in the pipeline host, as the content command does.</summary>
+        public static Xnb Build(string asset, string processor = "PassThroughProcessor")
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName, output = Path.Combine(dir, "bin", asset + ".xnb");
+            var manager = new PipelineManager(dir, Path.Combine(dir, "bin"), Path.Combine(dir, "obj"));
+            manager.AddAssembly(typeof(Nine.Content.Pipeline.Xaml.XamlSerializer).Assembly.Location);
+            manager.BuildContent(Path.Combine(AppContext.BaseDirectory, "../../../../Content", asset + ".xml"), output, "XmlImporter", processor);
+            return Open(output);
         }
 
         public static Xnb Compile(object value)
