@@ -1,10 +1,8 @@
 using System;
-using System.IO;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content.Pipeline;
 using Microsoft.Xna.Framework.Graphics;
-using MonoGame.Framework.Content.Pipeline.Builder;
-using Nine.Content.Pipeline.Xaml;
+using System.IO;
 using Nine.Graphics.Materials.MaterialParts;
 using Xunit;
 

@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
-using System.IO;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content.Pipeline;
-using MonoGame.Framework.Content.Pipeline.Builder;
 using Nine.Animations;
 using Nine.Content.Pipeline.Animations;
 using Nine.Content.Pipeline.Xaml;
