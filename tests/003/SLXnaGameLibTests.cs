@@ -27,7 +27,7 @@ using Point = System.Windows.Point;
 namespace SLXnaGameLib.Tests
 {
     // Run under xvfb-run -a: a hidden Game gives the GraphicsDevice; the content (sample .blend model,
-    // a 5 x 3 texture, a geometry) is built in-process into a temporary folder.
+    // a 5 x 3 texture, a GeometryContent) is built in-process into a temporary folder.
     public class SLXnaGameLibTests
     {
         static readonly Lazy<(GraphicsDevice device, ContentManager content)> host = new Lazy<(GraphicsDevice, ContentManager)>(() =>
@@ -43,7 +43,7 @@ namespace SLXnaGameLib.Tests
                     new ContentCompiler().Compile(stream, value, TargetPlatform.DesktopGL, GraphicsProfile.HiDef, false, dir, dir);
             };
             compile("Sprite/Pic/box", new Texture2DContent { Mipmaps = new PixelBitmapContent<Color>(5, 3) });
-            compile("sampleGeometry", new Geometry { Indices = new ushort[] { 0, 1, 2 }, Positions = new[] { Vector3.Zero, Vector3.UnitX, Vector3.UnitY } });
+            compile("sampleGeometry", new Nine.Content.Pipeline.Graphics.GeometryContent { Indices = new ushort[] { 0, 1, 2 }, Positions = new[] { Vector3.Zero, Vector3.UnitX, Vector3.UnitY } });
 
             var game = new Game();
             var graphics = new GraphicsDeviceManager(game);
