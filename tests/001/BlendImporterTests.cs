@@ -46,6 +46,8 @@ namespace XNA.Blend.Tests
             Assert.Equal(new[] { "root", "top" }, action.Channels.Keys);
             Assert.Equal(new Vector3(1, 2, 3), action.Channels["root"].Last().Transform.Translation);
             Assert.Equal(new[] { TimeSpan.Zero, TimeSpan.FromSeconds(0.5) }, action.Channels["top"].Select(k => k.Time));
+            action.Channels["top"].Last().Transform.Decompose(out _, out Quaternion rotation, out _);
+            Assert.True(Math.Abs(Quaternion.Dot(Quaternion.CreateFromAxisAngle(Vector3.UnitZ, MathHelper.PiOver2), rotation)) > 0.9999f, rotation.ToString());
         }
 
         [Fact]
