@@ -27,72 +27,76 @@ namespace XNA.Blend.Parser
         {
 
             // Initialize.
-            var reader = new BlendReader(File.Open(path, FileMode.Open));
+            var reader = new BlendReader(File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read));
 
 
-            // Read FileHeader.
-            FileHeader = new FileHeader();
-            FileHeader.Read(reader);
-
-
-            // Read blocks.
-            FileBlocks = new List<FileBlock>();
-
-            FileBlock fileBlock;
-            do
+            try
             {
-
-                // Read the block.
-                fileBlock = new FileBlock();
-                // Each block needs the header before reading, as the header fixes the byte order
-                // and pointer size the block is read with.
-                fileBlock.FileHeader = FileHeader;
-                fileBlock.Read(reader);
+                // Read FileHeader.
+                FileHeader = new FileHeader();
+                FileHeader.Read(reader);
 
 
-                // Filter for no certain blocks.
-                if (fileBlock.Code == "DNA1")
+                // Read blocks.
+                FileBlocks = new List<FileBlock>();
+
+                FileBlock fileBlock;
+                do
                 {
-                    SDNABlock = fileBlock;
-                    // The catalog block is stored apart and never joins FileBlocks, so it is not
-                    // emitted as an ordinary block.
-                    continue;
-                }
-                if (fileBlock.Code == "TEST")
-                {
-                    continue;
-                }
-                // Thumbnails, bitmaps, sounds and untyped blocks over 1000 bytes are read past but
-                // dropped, so they never reach the XML.
-                if (fileBlock.DataBlockType == 236)
-                {
-                    // Ignore ThumbNails for now.
-                }
-                else if (fileBlock.DataBlockType == 181)
-                {
-                    // Ignore Bitmaps for now.
-                }
-                else if (fileBlock.DataBlockType == 248)
-                {
-                    // Ignore Sounds for now.
-                }
-                else if (fileBlock.DataBlockType == 0 &&
-                    fileBlock.DataSize > 1000)
-                {
-                    // Ignore data blocks with a lot of data.
-                    // Because I have not analized those yet.
-                }
-                else
-                {
-                    FileBlocks.Add(fileBlock);
-                }
+
+                    // Read the block.
+                    fileBlock = new FileBlock();
+                    // Each block needs the header before reading, as the header fixes the byte order
+                    // and pointer size the block is read with.
+                    fileBlock.FileHeader = FileHeader;
+                    fileBlock.Read(reader);
 
 
-            } while (fileBlock.IsLast == false);
+                    // Filter for no certain blocks.
+                    if (fileBlock.Code == "DNA1")
+                    {
+                        SDNABlock = fileBlock;
+                        // The catalog block is stored apart and never joins FileBlocks, so it is not
+                        // emitted as an ordinary block.
+                        continue;
+                    }
+                    if (fileBlock.Code == "TEST")
+                    {
+                        continue;
+                    }
+                    // Thumbnails, bitmaps, sounds and untyped blocks over 1000 bytes are read past but
+                    // dropped, so they never reach the XML.
+                    if (fileBlock.DataBlockType == 236)
+                    {
+                        // Ignore ThumbNails for now.
+                    }
+                    else if (fileBlock.DataBlockType == 181)
+                    {
+                        // Ignore Bitmaps for now.
+                    }
+                    else if (fileBlock.DataBlockType == 248)
+                    {
+                        // Ignore Sounds for now.
+                    }
+                    else if (fileBlock.DataBlockType == 0 &&
+                        fileBlock.DataSize > 1000)
+                    {
+                        // Ignore data blocks with a lot of data.
+                        // Because I have not analized those yet.
+                    }
+                    else
+                    {
+                        FileBlocks.Add(fileBlock);
+                    }
 
 
-            // Close the stream.
-            reader.Close();
+                } while (fileBlock.IsLast == false);
+            }
+            finally
+            {
+                // Close the stream, also when a header or block fails to read.
+                reader.Close();
+            }
 
 
             // Parse the data.

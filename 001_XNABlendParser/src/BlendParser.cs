@@ -69,7 +69,7 @@ namespace XNA.Blend.Parser
 
         #region Parsing
 
-        private void ParseMesh(XmlElement elemMesh, XmlElement elemAnim)
+        private void ParseMesh(XmlElement elemMesh, XmlElement elemAnim, XmlElement elemObj)
         {
             if (elemMesh != null)
             {
@@ -77,10 +77,9 @@ namespace XNA.Blend.Parser
                 Log("parsing mesh [" + MeshBuild.Name + "]");
 
                 int weightchannel = -1;
-                // A weight channel is made only if any deform weight exists anywhere in the
-                // document, not only in this mesh; weights[cli] then needs a deform vertex for
-                // every position.
-                if (XmlDocument.SelectSingleNode("//MDeformWeight") != null)
+                // A weight channel is made only if this mesh has deform vertices; weights[cli] then
+                // needs a deform vertex for every position.
+                if (XmlDocument.FindFileBlock("DATA", "MDeformVert", elemMesh["dvert"].InnerText) != null)
                 {
                     weightchannel = MeshBuild.CreateVertexChannel<BoneWeightCollection>(VertexChannelNames.Weights());
                 }
@@ -120,19 +119,23 @@ namespace XNA.Blend.Parser
 
                     string[] tmp = material["mtex"].InnerText.Split(new[] { ',' });
                     XmlElement mtex = (XmlElement)XmlDocument.DocumentElement.SelectSingleNode("//FileBlock[@Code='DATA' and @OldPointer='" + tmp[0] + "']/MTex");
-                    XmlElement tex = (XmlElement)XmlDocument.DocumentElement.SelectSingleNode("//FileBlock[@Code='TE' and @OldPointer='" + mtex["tex"].InnerText + "']/Tex");
-                    XmlElement image = (XmlElement)XmlDocument.DocumentElement.SelectSingleNode("//FileBlock[@Code='IM' and @OldPointer='" + tex["ima"].InnerText + "']/Image");
-                    string loc = image["name"].InnerText;
-                    // Texture paths are resolved next to the source file after removing the
-                    // leading // from the image name.
-                    loc = Path.GetDirectoryName(MainID.SourceFilename) + Path.DirectorySeparatorChar + loc.Replace("//", "");
-                    ExternalReference<TextureContent> data = new ExternalReference<TextureContent>();
-                    data.Filename = loc;
+                    // A material with no texture slot keeps no texture.
+                    if (mtex != null)
+                    {
+                        XmlElement tex = (XmlElement)XmlDocument.DocumentElement.SelectSingleNode("//FileBlock[@Code='TE' and @OldPointer='" + mtex["tex"].InnerText + "']/Tex");
+                        XmlElement image = (XmlElement)XmlDocument.DocumentElement.SelectSingleNode("//FileBlock[@Code='IM' and @OldPointer='" + tex["ima"].InnerText + "']/Image");
+                        string loc = image["name"].InnerText;
+                        // Texture paths are resolved next to the source file after removing the
+                        // leading // from the image name.
+                        loc = Path.GetDirectoryName(MainID.SourceFilename) + Path.DirectorySeparatorChar + loc.Replace("//", "");
+                        ExternalReference<TextureContent> data = new ExternalReference<TextureContent>();
+                        data.Filename = loc;
 
 
-                    BMat.Textures.Add("Texture", data);
-                    // Binds the texture to the first UV channel created above.
-                    BMat.Texture.OpaqueData.Add("TextureCoordinate", "TextureCoordinate0");
+                        BMat.Textures.Add("Texture", data);
+                        // Binds the texture to the first UV channel created above.
+                        BMat.Texture.OpaqueData.Add("TextureCoordinate", "TextureCoordinate0");
+                    }
                     MeshBuild.SetMaterial(BMat);
 
                 }
@@ -170,14 +173,13 @@ namespace XNA.Blend.Parser
 
                 }
 
-                //vertex-weights
-                index = 0;
-                XmlNodeList weightnames = XmlDocument.SelectNodes("//bDeformGroup/name");
-                string[] groupnames = new string[weightnames.Count];
-                foreach (XmlElement nomename in weightnames)
+                //vertex-weights: the groups of this mesh's object, in the order of its defbase list
+                List<string> groupnames = new List<string>();
+                XmlElement group = XmlDocument.FindFileBlock("DATA", "bDeformGroup", elemObj["defbase"]["first"].InnerText);
+                while (group != null)
                 {
-                    groupnames[index] = nomename.InnerText;
-                    index++;
+                    groupnames.Add(group["name"].InnerText);
+                    group = XmlDocument.FindFileBlock("DATA", "bDeformGroup", group["next"].InnerText);
                 }
 
                 foreach (XmlElement defvert in defvertlist)
@@ -194,8 +196,7 @@ namespace XNA.Blend.Parser
                             amount = 1;
                         }
 
-                        // def_nr indexes deform group names in document order across the whole
-                        // file, so weights depend on that order matching the group order.
+                        // def_nr indexes the object's deform groups.
                         BW.Add(new BoneWeight(groupnames[number], amount));
 
                     }
@@ -217,7 +218,8 @@ namespace XNA.Blend.Parser
                 foreach (XmlElement triangle in triverts)
                 {
                     // UV loops and vertex loops are read in parallel by position, so both lists
-                    // must hold the same number of entries in the same order.
+                    // must hold the same number of entries in the same order; a mesh without a UV
+                    // map gets zero UVs.
                     XmlElement triangleuv = (XmlElement)trivertuvs[index];
 
                     int cli = int.Parse(triangle["v"].InnerText);
@@ -228,7 +230,7 @@ namespace XNA.Blend.Parser
 
                     MeshBuild.SetVertexChannelData(normalchannel, normals[cli]);
 
-                    Vector2 uvc = ParseVector2(triangleuv["uv"].InnerText);
+                    Vector2 uvc = triangleuv != null ? ParseVector2(triangleuv["uv"].InnerText) : Vector2.Zero;
                     // V is flipped because texture space runs top-down in XNA, e.g. 0.25 becomes
                     // 0.75.
                     uvc.Y = 1 - uvc.Y;
@@ -255,6 +257,9 @@ namespace XNA.Blend.Parser
             Log("parsing armature [{0}]", bone.Name);
 
             bone.Transform = Matrix.Identity;
+            // Other armatures may use the same bone names.
+            ParentBone.Clear();
+            BoneMatrix.Clear();
 
             string firstchild = ar["bonebase"]["first"].InnerText;
             XmlElement childbone = (XmlElement)this.XmlDocument.DocumentElement.SelectSingleNode("//FileBlock[@Code='DATA' and @OldPointer='" + firstchild + "']/Bone");
@@ -305,12 +310,12 @@ namespace XNA.Blend.Parser
             {
 
                 // The bone name is read from an RNA path of the form ...["Bone"]...; curves whose
-                // path has no quoted bracket part are ignored.
+                // path has no quoted bracket part, or whose bone this armature lacks, are ignored.
                 string path = XmlDocument.FindFileBlock("DATA", "Link", curve["rna_path"].InnerText).InnerText;
                 int index0 = path.IndexOf("[\"");
                 int index1 = path.IndexOf("\"]");
 
-                if ((index0 >= 0) && (index1 > index0))
+                if ((index0 >= 0) && (index1 > index0) && BoneMatrix.ContainsKey(path.Substring(index0 + 2, index1 - index0 - 2)))
                 {
                     string bonename = path.Substring(index0 + 2, (index1 - index0 - 2));
                     if (!BoneFrames.Contains(bonename))
@@ -506,10 +511,10 @@ namespace XNA.Blend.Parser
 
 
                 float framef = float.Parse(vals[0], CultureInfo.InvariantCulture);
-                int frame = (int)framef;
-                // Bezier key frames must lie within 0.3 of their truncated integer, e.g. 12.2
-                // becomes frame 12, while 12.5 throws. The cast truncates toward zero, so negative
-                // values are caught by the check below.
+                int frame = (int)Math.Round(framef);
+                // Bezier key frames must lie within 0.3 of their nearest integer, e.g. 12.2 and
+                // 11.99 become frame 12, while 12.5 throws. Negative values are caught by the check
+                // below.
                 if (Math.Abs(framef - frame) > 0.3)
                 {
                     throw new Exception("BezTriple frame index too far from the nearest integer!!!");
@@ -562,8 +567,8 @@ namespace XNA.Blend.Parser
             XmlElement parent = this.FindFileBlock("DATA", "Bone", bone["parent"].InnerText);
             if (parent != null)
             {
-                // Bone names must be unique across the armature, because Add throws on a duplicate
-                // name.
+                // Bone names must be unique within the armature, because Add throws on a duplicate
+                // name; ParseArmature clears the maps for each armature.
                 this.ParentBone.Add(thisbone.Name, parent["name"].InnerText);
                 // A child's head is taken relative to its parent's tail, so the parent's length is
                 // added along the local Y axis, which runs along the bone.
@@ -622,16 +627,16 @@ namespace XNA.Blend.Parser
             this.AnimationFPS = parsed_fps / parsed_fpsbase;
 
             // Pose channel matrices are collected before any object is parsed, because ParseAction
-            // reads PoseMatrix while objects are walked. Names must be unique, since
-            // Dictionary.Add throws on a duplicate.
+            // reads PoseMatrix while objects are walked. Two armatures may have a channel of the
+            // same name; the last one is kept.
             XmlNodeList posechans = XmlDocument.SelectNodes("//bPoseChannel");
             foreach (XmlElement posechan in posechans)
             {
                 Matrix chan_mat = ParseMatrix4x4(posechan["chan_mat"]);
-                ChannelMatrix.Add(posechan["name"].InnerText, chan_mat);
+                ChannelMatrix[posechan["name"].InnerText] = chan_mat;
 
                 Matrix poseMatrix = ParseMatrix4x4(posechan["pose_mat"]);
-                PoseMatrix.Add(posechan["name"].InnerText, poseMatrix);
+                PoseMatrix[posechan["name"].InnerText] = poseMatrix;
             }
 
 
@@ -660,7 +665,7 @@ namespace XNA.Blend.Parser
                         {
                             anim = XmlDocument.FindFileBlock("DATA", "AnimData", mesh["adt"].InnerText);
                         }
-                        this.ParseMesh(mesh, anim);
+                        this.ParseMesh(mesh, anim, obj);
                     }
                     else if (type == (int)SBlObTypes.OB_LAMP)
                     {

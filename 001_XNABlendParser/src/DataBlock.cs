@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Collections;
 using System.Globalization;
+using System.Linq;
+using System.Security;
 
 namespace XNA.Blend.Parser
 {
@@ -66,8 +68,12 @@ namespace XNA.Blend.Parser
 
 			} else {
 
-				// DNA1 section not having DataBlocks, just a total Length
-				if (fb.DataSize == (int)reader.pointersize) {
+				// DNA1 section not having DataBlocks, just a total Length. One pointer, or several
+				// (a material array, say), unless the block reads as a string (an RNA path, say):
+				// printable text and nothing but NUL padding after it.
+				string text = BlendReader.Bytes2String (fb.Data);
+				bool isString = text.Length > 0 && text.All (c => c >= ' ' && c <= '~') && Array.FindLastIndex (fb.Data, b => b != 0) < text.Length;
+				if (fb.DataSize == (int)reader.pointersize || (fb.DataSize > (int)reader.pointersize && fb.DataSize % (int)reader.pointersize == 0 && !isString)) {
 
 					SDNAFieldValue fv = new SDNAFieldValue () {
 						Name = "Pointer",
@@ -369,7 +375,8 @@ namespace XNA.Blend.Parser
 						} else if (e.Current is double) {
 							s += ((double)e.Current).ToString (CultureInfo.InvariantCulture);
 						} else {
-							s += e.Current.ToString ();
+							// Escaped, since the text goes into InnerXml: a char array may hold & or <.
+							s += SecurityElement.Escape (e.Current.ToString ());
 						}
 					} while (e.MoveNext ());
 				}

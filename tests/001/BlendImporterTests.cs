@@ -50,6 +50,32 @@ namespace XNA.Blend.Tests
             Assert.True(Math.Abs(Quaternion.Dot(Quaternion.CreateFromAxisAngle(Vector3.UnitZ, MathHelper.PiOver2), rotation)) > 0.9999f, rotation.ToString());
         }
 
+        // Job 1 on a file with rigged and unrigged meshes, a mesh without UVs or texture, two materials
+        // in one array, two armatures sharing a bone name with an action each and a key just below a
+        // frame, read while another reader holds the file open.
+        [Fact]
+        public void ImportsRiggedMeshesAndTwoArmatures()
+        {
+            string blend = SampleBlend.Write(Directory.CreateTempSubdirectory().FullName, extra: true);
+            NodeContent root;
+            using (File.Open(blend, FileMode.Open, FileAccess.Read, FileShare.Read))
+                root = new BlendImporter().Import(blend, null);
+
+            var plane = ((MeshContent)root.Children[0]).Geometry.Single();
+            Assert.False(plane.Vertices.Channels.Contains(VertexChannelNames.Weights()));
+            Assert.Equal(0.5f, ((BasicMaterialContent)plane.Material).Alpha);
+            Assert.Null(((BasicMaterialContent)((MeshContent)root.Children[1]).Geometry.Single().Material).Texture);
+            var rig2 = ((MeshContent)root.Children[2]).Geometry.Single().Vertices.Channels.Get<BoneWeightCollection>(VertexChannelNames.Weights());
+            Assert.All(rig2, w => Assert.Equal("RThigh", w.Single().BoneName));
+
+            var armature = (BoneContent)root.Children[3];
+            Assert.Equal(TimeSpan.FromSeconds(0.5), armature.Animations["Action"].Duration);
+            Assert.DoesNotContain("Action2", armature.Animations.Keys);
+            var armature2 = (BoneContent)root.Children[4];
+            Assert.Equal("root", armature2.Children.Single().Name);
+            Assert.Equal(new[] { "tail" }, armature2.Animations["Action2"].Channels.Keys);
+        }
+
         [Fact]
         public void NonTrianglePolygonThrows()
         {

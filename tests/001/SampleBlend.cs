@@ -4,6 +4,8 @@
 // armature object with bones root -> top -> RCollar -> Rfinger, root -> LPelvis -> LThigh,
 // root -> RPelvis -> RThigh and one action keying root's location and top's quaternion at frames 0 and 12
 // (30 / 1.25 = 24 fps). Content/sample.blend and Content/sample.png are SampleBlend.Write("Content").
+// The extra file adds two rigged meshes, a second material array entry, a second armature with its own
+// action and a two-dimensional char array.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,15 +23,18 @@ namespace XNA.Blend.Tests
             "Link: Link *next, Link *prev",
             "ListBase: void *first, void *last",
             "ID: void *next, void *prev, char name[66], short flag",
-            "RenderData: short frs_sec, short pad, float frs_sec_base",
+            "RenderData: short frs_sec, short pad, float frs_sec_base, char views[2][8]",
             "Scene: ID id, ListBase base, RenderData r",
             "Base: Base *next, Base *prev, Object *object",
-            "Object: ID id, void *adt, short type, short pad, void *data",
-            "Mesh: ID id, void *adt, MPoly *mpoly, void *mtpoly, MLoop *mloop, MLoopUV *mloopuv, MVert *mvert, void *dvert, Material **mat, int totvert, int totpoly, int totloop",
+            "Object: ID id, void *adt, short type, short pad, void *data, ListBase defbase",
+            "Mesh: ID id, void *adt, MPoly *mpoly, void *mtpoly, MLoop *mloop, MLoopUV *mloopuv, MVert *mvert, MDeformVert *dvert, Material **mat, int totvert, int totpoly, int totloop",
             "MVert: float co[3], short no[3], char flag, char bweight",
             "MPoly: int loopstart, int totloop, short mat_nr, char flag, char pad",
             "MLoop: int v, int e",
             "MLoopUV: float uv[2], int flag",
+            "MDeformVert: MDeformWeight *dw, int totweight, int flag",
+            "MDeformWeight: int def_nr, float weight",
+            "bDeformGroup: bDeformGroup *next, bDeformGroup *prev, char name[64], char flag, char pad[7]",
             "Material: ID id, float alpha, float sss_col[3], MTex *mtex[18]",
             "MTex: short texco, short mapto, Tex *tex",
             "Tex: ID id, Image *ima",
@@ -50,60 +55,42 @@ namespace XNA.Blend.Tests
 
         SampleBlend(bool ptr64) { P = ptr64 ? 8 : 4; }
 
-        /// <summary>Writes dir/sample.blend (8- or 4-byte pointers; one quad instead of two triangles if asked) and dir/sample.png.</summary>
-        public static string Write(string dir, bool ptr64 = true, bool quad = false)
+        /// <summary>Writes dir/sample.blend (8- or 4-byte pointers; one quad instead of two triangles, or the extra objects, if asked) and dir/sample.png.</summary>
+        public static string Write(string dir, bool ptr64 = true, bool quad = false, bool extra = false)
         {
             var b = new SampleBlend(ptr64);
             File.WriteAllBytes(Path.Combine(dir, "sample.png"), Convert.FromBase64String(Png));
             string path = Path.Combine(dir, "sample.blend");
-            File.WriteAllBytes(path, b.Build(quad));
+            File.WriteAllBytes(path, b.Build(quad, extra));
             return path;
         }
 
-        byte[] Build(bool quad)
+        byte[] Build(bool quad, bool extra)
         {
             Out.Write(Encoding.ASCII.GetBytes("BLENDER" + (P == 8 ? "-" : "_") + "v272"));
-            Block("SC", "scene", "Scene", S("Scene", "id", Id("SCScene"), "base", List("base0", "base1"),
-                "r", S("RenderData", "frs_sec", 30, "frs_sec_base", 1.25f)));
-            Block("DATA", "base0", "Base", S("Base", "next", A("base1"), "object", A("obmesh")));
-            Block("DATA", "base1", "Base", S("Base", "prev", A("base0"), "object", A("obarm")));
+            string[] objects = extra ? new[] { "mesh", "rig1", "rig2", "armature", "armature2" } : new[] { "mesh", "armature" };
+            Block("SC", "scene", "Scene", S("Scene", "id", Id("SCScene"), "base", List("base0", "base" + (objects.Length - 1)),
+                "r", S("RenderData", "frs_sec", 30, "frs_sec_base", 1.25f, "views", extra ? "L&R\0\0\0\0\0<C>" : null)));
+            for (int i = 0; i < objects.Length; i++)
+                Block("DATA", "base" + i, "Base", S("Base", "next", i + 1 < objects.Length ? A("base" + (i + 1)) : 0,
+                    "prev", i > 0 ? A("base" + (i - 1)) : 0, "object", A("ob" + objects[i])));
 
-            // Mesh object: a square in the XY plane, as two triangles (or one quad).
-            Block("OB", "obmesh", "Object", S("Object", "id", Id("OBPlane"), "type", 1, "data", A("mesh")));
-            int sides = quad ? 4 : 3;
-            int[] loops = quad ? new[] { 0, 1, 2, 3 } : new[] { 0, 1, 2, 0, 2, 3 };
-            float[][] co = { new[] { -1f, -1, 0 }, new[] { 1f, -1, 0 }, new[] { 1f, 1, 0 }, new[] { -1f, 1, 0 } };
-            Block("ME", "mesh", "Mesh", S("Mesh", "id", Id("MEPlane"), "mpoly", A("mpoly"), "mloop", A("mloop"),
-                "mloopuv", A("mloopuv"), "mvert", A("mvert"), "mat", A("mat"),
-                "totvert", 4, "totpoly", loops.Length / sides, "totloop", loops.Length));
-            Block("DATA", "mvert", "MVert", co.Select(c => S("MVert", "co", c, "no", new short[] { 0, 0, 32767 })).ToArray());
-            Block("DATA", "mpoly", "MPoly", Enumerable.Range(0, loops.Length / sides).Select(p => S("MPoly", "loopstart", p * sides, "totloop", sides)).ToArray());
-            Block("DATA", "mloop", "MLoop", loops.Select(v => S("MLoop", "v", v)).ToArray());
-            Block("DATA", "mloopuv", "MLoopUV", loops.Select(v => S("MLoopUV", "uv", new[] { (co[v][0] + 1) / 2, (co[v][1] + 1) / 2 })).ToArray());
-            Block("DATA", "mat", "Link", Ptr(A("material")));
+            MeshObject("mesh", "Plane", quad, true, new string[0], extra ? new[] { "material", "plain" } : new[] { "material" });
             Block("MA", "material", "Material", S("Material", "id", Id("MAMaterial"), "alpha", 0.5f,
                 "sss_col", new[] { 0.8f, 0.6f, 0.4f }, "mtex", new[] { A("mtex") }));
             Block("DATA", "mtex", "MTex", S("MTex", "texco", 16, "mapto", 1, "tex", A("tex")));
             Block("TE", "tex", "Tex", S("Tex", "id", Id("TETexture"), "ima", A("image")));
             Block("IM", "image", "Image", S("Image", "id", Id("IMsample.png"), "name", "//sample.png"));
-
-            // Armature object: bones linked through parent, next/prev and childbase.
-            Block("OB", "obarm", "Object", S("Object", "id", Id("OBArmature"), "type", 25, "data", A("armature")));
-            string[] bones = { "root", "top", "RCollar", "Rfinger", "LPelvis", "LThigh", "RPelvis", "RThigh" };
-            int[] parent = { -1, 0, 1, 2, 0, 4, 0, 6 };
-            Func<int, long> bone = i => i < 0 ? 0 : A("bone" + i);
-            Block("AR", "armature", "bArmature", S("bArmature", "id", Id("ARArmature"), "bonebase", List("bone0", "bone0")));
-            for (int i = 0; i < bones.Length; i++)
+            if (extra)
             {
-                var sib = Enumerable.Range(0, bones.Length).Where(j => parent[j] == parent[i]).ToList();
-                var kids = Enumerable.Range(0, bones.Length).Where(j => parent[j] == i).DefaultIfEmpty(-1);
-                int k = sib.IndexOf(i);
-                Block("DATA", "bone" + i, "Bone", S("Bone", "next", bone(k + 1 < sib.Count ? sib[k + 1] : -1),
-                    "prev", bone(k > 0 ? sib[k - 1] : -1), "parent", bone(parent[i]),
-                    "childbase", S("ListBase", "first", bone(kids.First()), "last", bone(kids.Last())), "name", bones[i],
-                    "tail", new[] { 0f, 1, 0 }, "bone_mat", new[] { 1f, 0, 0, 0, 1, 0, 0, 0, 1 }, "length", 1f));
+                // Two rigged meshes with their own vertex groups; rig1 has no UV map and a material with no texture.
+                MeshObject("rig1", "Rig1", false, false, new[] { "root", "top" }, "plain");
+                MeshObject("rig2", "Rig2", false, true, new[] { "RThigh" }, "material");
+                Block("MA", "plain", "Material", S("Material", "id", Id("MAPlain"), "alpha", 1f));
             }
 
+            ArmatureObject("armature", "Armature", new[] { "root", "top", "RCollar", "Rfinger", "LPelvis", "LThigh", "RPelvis", "RThigh" },
+                new[] { -1, 0, 1, 2, 0, 4, 0, 6 });
             // One action: root location (0 -> 1, 2, 3) and top quaternion (identity -> 90 degrees about Z).
             var curves = new List<(string path, int index, float from, float to)>();
             for (int i = 0; i < 3; i++)
@@ -111,21 +98,80 @@ namespace XNA.Blend.Tests
             float[] q = { 0.70710677f, 0, 0, 0.70710677f };
             for (int i = 0; i < 4; i++)
                 curves.Add(("pose.bones[\"top\"].rotation_quaternion", i, i == 0 ? 1 : 0, q[i]));
-            int n = curves.Count;
-            Block("AC", "action", "bAction", S("bAction", "id", Id("ACAction"), "curves", List("fc0", "fc" + (n - 1))));
-            for (int i = 0; i < n; i++)
+            // The extra file keys its last frame a little below 12, and a second armature, which also has
+            // a bone root, has an action of its own.
+            Action("action", "Action", curves, extra ? 11.99f : 12);
+            if (extra)
             {
-                Block("DATA", "fc" + i, "FCurve", S("FCurve", "next", i + 1 < n ? A("fc" + (i + 1)) : 0, "prev", i > 0 ? A("fc" + (i - 1)) : 0,
-                    "bezt", A("bezt" + i), "rna_path", A("path" + i), "array_index", curves[i].index, "totvert", 2));
-                Block("DATA", "bezt" + i, "BezTriple", new[] { (0f, curves[i].from), (12f, curves[i].to) }
-                    .Select(k => S("BezTriple", "vec", new[] { k.Item1 - 1, k.Item2, 0, k.Item1, k.Item2, 0, k.Item1 + 1, k.Item2, 0 }, "h1", 1, "h2", 1)).ToArray());
-                byte[] s = Encoding.ASCII.GetBytes(curves[i].path);
-                Block("DATA", "path" + i, "Link", s.Concat(new byte[4 - s.Length % 4]).ToArray());
+                ArmatureObject("armature2", "Armature2", new[] { "root", "tail" }, new[] { -1, 0 });
+                Action("action2", "Action2", new[] { ("pose.bones[\"tail\"].location", 0, 0f, 1f) }.ToList(), 12);
             }
 
             Block("DNA1", "dna", "Link", Dna());
             Block("ENDB", null, "Link");
             return ((MemoryStream)Out.BaseStream).ToArray();
+        }
+
+        // A mesh object: a square in the XY plane, as two triangles (or one quad), each vertex weighing 1 in
+        // group (vertex % groups) when it has groups.
+        void MeshObject(string key, string name, bool quad, bool uv, string[] groups, params string[] materials)
+        {
+            Block("OB", "ob" + key, "Object", S("Object", "id", Id("OB" + name), "type", 1, "data", A(key),
+                "defbase", groups.Length > 0 ? List(key + "group0", key + "group" + (groups.Length - 1)) : null));
+            int sides = quad ? 4 : 3;
+            int[] loops = quad ? new[] { 0, 1, 2, 3 } : new[] { 0, 1, 2, 0, 2, 3 };
+            float[][] co = { new[] { -1f, -1, 0 }, new[] { 1f, -1, 0 }, new[] { 1f, 1, 0 }, new[] { -1f, 1, 0 } };
+            Block("ME", key, "Mesh", S("Mesh", "id", Id("ME" + name), "mpoly", A(key + "mpoly"), "mloop", A(key + "mloop"),
+                "mloopuv", uv ? A(key + "mloopuv") : 0, "mvert", A(key + "mvert"), "dvert", groups.Length > 0 ? A(key + "dvert") : 0,
+                "mat", A(key + "mat"), "totvert", 4, "totpoly", loops.Length / sides, "totloop", loops.Length));
+            Block("DATA", key + "mvert", "MVert", co.Select(c => S("MVert", "co", c, "no", new short[] { 0, 0, 32767 })).ToArray());
+            Block("DATA", key + "mpoly", "MPoly", Enumerable.Range(0, loops.Length / sides).Select(p => S("MPoly", "loopstart", p * sides, "totloop", sides)).ToArray());
+            Block("DATA", key + "mloop", "MLoop", loops.Select(v => S("MLoop", "v", v)).ToArray());
+            if (uv)
+                Block("DATA", key + "mloopuv", "MLoopUV", loops.Select(v => S("MLoopUV", "uv", new[] { (co[v][0] + 1) / 2, (co[v][1] + 1) / 2 })).ToArray());
+            Block("DATA", key + "mat", "Link", materials.SelectMany(m => Ptr(A(m))).ToArray());
+            for (int g = 0; g < groups.Length; g++)
+                Block("DATA", key + "group" + g, "bDeformGroup", S("bDeformGroup", "next", g + 1 < groups.Length ? A(key + "group" + (g + 1)) : 0,
+                    "prev", g > 0 ? A(key + "group" + (g - 1)) : 0, "name", groups[g]));
+            if (groups.Length > 0)
+                Block("DATA", key + "dvert", "MDeformVert", co.Select((c, v) => S("MDeformVert", "dw", A(key + "dw" + v), "totweight", 1)).ToArray());
+            for (int v = 0; v < 4 && groups.Length > 0; v++)
+                Block("DATA", key + "dw" + v, "MDeformWeight", S("MDeformWeight", "def_nr", v % groups.Length, "weight", 1f));
+        }
+
+        // An armature object: bones linked through parent, next/prev and childbase.
+        void ArmatureObject(string key, string name, string[] bones, int[] parent)
+        {
+            Block("OB", "ob" + key, "Object", S("Object", "id", Id("OB" + name), "type", 25, "data", A(key)));
+            Func<int, long> bone = i => i < 0 ? 0 : A(key + "bone" + i);
+            Block("AR", key, "bArmature", S("bArmature", "id", Id("AR" + name), "bonebase", List(key + "bone0", key + "bone0")));
+            for (int i = 0; i < bones.Length; i++)
+            {
+                var sib = Enumerable.Range(0, bones.Length).Where(j => parent[j] == parent[i]).ToList();
+                var kids = Enumerable.Range(0, bones.Length).Where(j => parent[j] == i).DefaultIfEmpty(-1);
+                int k = sib.IndexOf(i);
+                Block("DATA", key + "bone" + i, "Bone", S("Bone", "next", bone(k + 1 < sib.Count ? sib[k + 1] : -1),
+                    "prev", bone(k > 0 ? sib[k - 1] : -1), "parent", bone(parent[i]),
+                    "childbase", S("ListBase", "first", bone(kids.First()), "last", bone(kids.Last())), "name", bones[i],
+                    "tail", new[] { 0f, 1, 0 }, "bone_mat", new[] { 1f, 0, 0, 0, 1, 0, 0, 0, 1 }, "length", 1f));
+            }
+        }
+
+        // An action whose curves key frame 0 and the last frame.
+        void Action(string key, string name, List<(string path, int index, float from, float to)> curves, float last)
+        {
+            int n = curves.Count;
+            Block("AC", key, "bAction", S("bAction", "id", Id("AC" + name), "curves", List(key + "fc0", key + "fc" + (n - 1))));
+            for (int i = 0; i < n; i++)
+            {
+                string fc = key + "fc" + i;
+                Block("DATA", fc, "FCurve", S("FCurve", "next", i + 1 < n ? A(key + "fc" + (i + 1)) : 0, "prev", i > 0 ? A(key + "fc" + (i - 1)) : 0,
+                    "bezt", A(fc + "bezt"), "rna_path", A(fc + "path"), "array_index", curves[i].index, "totvert", 2));
+                Block("DATA", fc + "bezt", "BezTriple", new[] { (0f, curves[i].from), (last, curves[i].to) }
+                    .Select(k => S("BezTriple", "vec", new[] { k.Item1 - 1, k.Item2, 0, k.Item1, k.Item2, 0, k.Item1 + 1, k.Item2, 0 }, "h1", 1, "h2", 1)).ToArray());
+                byte[] s = Encoding.ASCII.GetBytes(curves[i].path);
+                Block("DATA", fc + "path", "Link", s.Concat(new byte[4 - s.Length % 4]).ToArray());
+            }
         }
 
         // code[4], length, old pointer, SDNA struct index, count, data
