@@ -45,6 +45,7 @@ namespace Nine.Content.Pipeline
 
 		void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
 		{
+			((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
 			AttachedProperties.Add(new AttachedPropertyEntry() { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Xaml;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Content.Pipeline.Processors;
@@ -79,6 +80,8 @@ namespace Nine.Content.Pipeline.Tests
             Assert.Equal(new byte[] { 255, 255, 255, 255, 255, 255, 255, 255 }, emitter.ReadBytes(8)); // Color range
             Assert.Equal(0, emitter.ReadInt64()); // Delay
             Assert.Equal(Vector3.Up, emitter.ReadVector3());
+            emitter.ReadBytes(8 + 4 + 4 + 1 + 8 + 12 + 8 + 8 + 8); // Duration ... Speed
+            Assert.Equal(MathHelper.Pi, emitter.ReadSingle()); // Spread, in radians as the runtime takes it
 
             var controller = Xnb.Compile(new ColorControllerContent());
             AssertRuntime("Nine.Graphics.ParticleEffects.ColorController, Nine.Graphics", controller.ReadReader());
@@ -104,6 +107,21 @@ namespace Nine.Content.Pipeline.Tests
             Assert.False(xnb.ReadBoolean());
             AssertNoAttachedProperties(xnb);
             Assert.True(xnb.AtEnd);
+        }
+
+        // An attached property set again keeps only its new value.
+        [Fact]
+        public void AttachedPropertySetAgainReplacesItsValue()
+        {
+            var id = new AttachableMemberIdentifier(typeof(ContentClassTests), "Tag");
+            foreach (var store in new IAttachedPropertyStore[] { new AlphaTestMaterialContent(), new CustomCurveContent() })
+            {
+                store.SetProperty(id, "old");
+                store.SetProperty(id, "new");
+                Assert.True(store.TryGetProperty(id, out object value));
+                Assert.Equal("new", value);
+                Assert.Equal(1, store.PropertyCount);
+            }
         }
 
 #pragma warning disable CS0067 // The ContentManager only asks for the device (none: a geometry needs none).
@@ -200,8 +218,9 @@ namespace Nine.Content.Pipeline.Tests
             AssertNear(new Vector3(1, 2, 5), Vector3.Transform(Vector3.UnitX, display.Transform));
             AssertNear(new Vector3(1, 2, 5), Vector3.Transform(Vector3.UnitX, model.Transform));
             display.RotationOrder = RotationOrder.XYZ;
-            display.Scale = new Vector3(2);
+            model.RotationOrder = RotationOrder.XYZ;
             AssertNear(new Vector3(1, 4, 3), Vector3.Transform(Vector3.UnitX, display.Transform));
+            AssertNear(new Vector3(1, 4, 3), Vector3.Transform(Vector3.UnitX, model.Transform));
 
             var light = new DirectionalLightContent { Direction = new Vector3(0, -2, 0) };
             AssertNear(Vector3.Down, light.Transform.Forward);

@@ -51,6 +51,7 @@ namespace Nine.Content.Pipeline.Graphics
 
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
         {
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
 
@@ -118,6 +119,7 @@ namespace Nine.Content.Pipeline.Graphics
 
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
         {
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
 
@@ -187,6 +189,7 @@ namespace Nine.Content.Pipeline.Graphics
 
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
         {
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
 
@@ -259,6 +262,7 @@ namespace Nine.Content.Pipeline.Graphics
 
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
         {
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
 

@@ -66,6 +66,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
 
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
         {
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
 
@@ -103,8 +104,20 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
                 UpdateTransform();
             }
         }
+        RotationOrder rotationOrder;
         [ContentSerializer(Optional = true)]
-        public RotationOrder RotationOrder { get; set; }
+        public RotationOrder RotationOrder
+        {
+            get
+            {
+                return rotationOrder;
+            }
+            set
+            {
+                rotationOrder = value;
+                UpdateTransform();
+            }
+        }
         Vector3 scale = Vector3.One;
         [ContentSerializer(Optional = true)]
         public virtual Vector3 Scale

@@ -37,6 +37,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
         private List<AttachedPropertyEntry> AttachedProperties = new List<AttachedPropertyEntry>();
         private Vector3 position;
         private Vector3 rotation;
+        private RotationOrder rotationOrder;
         private Vector3 scale = Vector3.One;
         void System.Xaml.IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<System.Xaml.AttachableMemberIdentifier, object>[] array, int index)
         {
@@ -61,6 +62,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
         
         void System.Xaml.IAttachedPropertyStore.SetProperty(System.Xaml.AttachableMemberIdentifier attachableMemberIdentifier, object value)
         {
+            ((System.Xaml.IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             this.AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
 
@@ -109,8 +111,15 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
         [ContentSerializerAttribute(Optional = true)]
         public RotationOrder RotationOrder
         {
-            get;
-            set;
+            get
+            {
+                return this.rotationOrder;
+            }
+            set
+            {
+                this.rotationOrder = value;
+                this.UpdateTransform();
+            }
         }
         
         [ContentSerializerAttribute(Optional = true)]

@@ -118,6 +118,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, Object value)
         {
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
 
@@ -129,7 +130,6 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
         }     
         private void OnCreate()
         {
-			this.Spread = MathHelper.ToDegrees(this.Spread);
                 }
     }
 }

@@ -54,6 +54,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, Object value)
         {
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
 

@@ -223,6 +223,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 		/// <param name="value">New value of the property</param>
 		void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
 		{
+			((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
 			AttachedProperties.Add(new AttachedPropertyEntry 
 			{ 
 				Type = attachableMemberIdentifier.DeclaringType, 
@@ -244,12 +245,8 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 			return entry != null;
 		}
 
-		/// <summary>
-		/// Converts the spread angle to degrees after the defaults are applied.
-		/// </summary>
 		private void OnCreate()
 		{
-			Spread = MathHelper.ToDegrees(Spread);
 		}
 
 		/// <summary>

@@ -251,6 +251,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 		/// <param name="value">New value of the property</param>
 		void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
 		{
+			((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
 			AttachedProperties.Add(new AttachedPropertyEntry 
 			{ 
 				Type = attachableMemberIdentifier.DeclaringType, 

@@ -44,19 +44,16 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
         int IAttachedPropertyStore.PropertyCount { get { return AttachedProperties.Count; } }
         bool IAttachedPropertyStore.RemoveProperty(AttachableMemberIdentifier attachableMemberIdentifier)
         {
-            // Removes every entry matching both declaring type and member name, since SetProperty
-            // can store duplicates; true if any was removed.
+            // Removes every entry matching both declaring type and member name; true if any was removed.
             return AttachedProperties.RemoveAll((AttachedPropertyEntry entry) => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName) > 0;
         }
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
         {
-            // Appends without replacing an existing entry, so setting the same property twice
-            // leaves two entries and raises PropertyCount.
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
         bool IAttachedPropertyStore.TryGetProperty(AttachableMemberIdentifier attachableMemberIdentifier, out object value)
         {
-            // Returns the first match, so after repeated sets the earliest value wins.
             var e = AttachedProperties.FirstOrDefault((AttachedPropertyEntry entry) => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName);
             value = e != null ? e.Value : null;
             return e != null;

@@ -46,12 +46,11 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
         }
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
         {
-            // Always appends, so a repeated set leaves the older entry in place and counts twice.
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
         bool IAttachedPropertyStore.TryGetProperty(AttachableMemberIdentifier attachableMemberIdentifier, out object value)
         {
-            // Only the first matching entry is returned, which is the earliest set value.
             var e = AttachedProperties.FirstOrDefault((AttachedPropertyEntry entry) => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName);
             value = e != null ? e.Value : null;
             return e != null;

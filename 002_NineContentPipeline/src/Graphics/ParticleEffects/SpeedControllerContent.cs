@@ -46,12 +46,11 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
         }
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
         {
-            // Appends even when the key already exists, so duplicates are possible.
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
         bool IAttachedPropertyStore.TryGetProperty(AttachableMemberIdentifier attachableMemberIdentifier, out object value)
         {
-            // With duplicates present, the first added value is the one returned.
             var e = AttachedProperties.FirstOrDefault((AttachedPropertyEntry entry) => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName);
             value = e != null ? e.Value : null;
             return e != null;

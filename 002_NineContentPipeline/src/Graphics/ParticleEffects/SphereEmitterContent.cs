@@ -9,9 +9,8 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 {
     
     /// <summary>
-    /// Design-time settings for a sphere emitter, serialized to the runtime type named above. Most
-    /// defaults mirror their DefaultValue strings, but Spread is changed after construction by
-    /// OnCreate.
+    /// Design-time settings for a sphere emitter, serialized to the runtime type named above. The
+    /// defaults mirror their DefaultValue strings.
     /// </summary>
     [ContentSerializerRuntimeType("Nine.Graphics.ParticleEffects.SphereEmitter, Nine.Graphics")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Content.Model.tt", "1.1.0.0")]
@@ -75,11 +74,9 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
             Shell = (bool)TypeDescriptor.GetConverter(typeof(bool)).ConvertFromInvariantString(@"False");
             Size = new Range<float>((float)TypeDescriptor.GetConverter(typeof(float)).ConvertFromInvariantString(@"1"), (float)TypeDescriptor.GetConverter(typeof(float)).ConvertFromInvariantString(@"1"));
             Speed = new Range<float>((float)TypeDescriptor.GetConverter(typeof(float)).ConvertFromInvariantString(@"0"), (float)TypeDescriptor.GetConverter(typeof(float)).ConvertFromInvariantString(@"0"));
-            // Set in radians here, then converted by OnCreate below.
+            // Set in radians, as the runtime takes it.
             Spread = (float)TypeDescriptor.GetConverter(typeof(float)).ConvertFromInvariantString(@"3.14159274");
             
-            // Must run after every default is assigned, since it rewrites Spread from the value
-            // set just above.
             OnCreate();
         }
         /// <summary>
@@ -98,21 +95,17 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
         }
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
         {
-            // Appends without checking for an existing entry.
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
         bool IAttachedPropertyStore.TryGetProperty(AttachableMemberIdentifier attachableMemberIdentifier, out object value)
         {
-            // Returns the earliest matching entry when duplicates exist.
             var e = AttachedProperties.FirstOrDefault((AttachedPropertyEntry entry) => entry.Type == attachableMemberIdentifier.DeclaringType && entry.MemberName == attachableMemberIdentifier.MemberName);
             value = e != null ? e.Value : null;
             return e != null;
         }
         private void OnCreate()
         {
-            // Converts the default from radians to degrees: 3.14159274 becomes about 180. This
-            // runs only in the constructor, so values set later by markup are not converted.
-            Spread = MathHelper.ToDegrees(Spread);
         }
         private class AttachedPropertyEntry
         {

@@ -94,6 +94,7 @@ namespace Nine.Content.Pipeline.Graphics.Effects.EffectParts
         }
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier attachableMemberIdentifier, object value)
         {
+            ((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
             this.AttachedProperties.Add(new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value });
         }
         bool IAttachedPropertyStore.TryGetProperty(AttachableMemberIdentifier attachableMemberIdentifier, out object value)
