@@ -114,6 +114,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
 		
 		void IAttachedPropertyStore.SetProperty( AttachableMemberIdentifier attachableMemberIdentifier, object value )
 		{
+			((IAttachedPropertyStore)this).RemoveProperty(attachableMemberIdentifier);
 			AttachedProperties.Add( new AttachedPropertyEntry { Type = attachableMemberIdentifier.DeclaringType, MemberName = attachableMemberIdentifier.MemberName, Value = value } );
 		}
 		
@@ -142,7 +143,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
 		{
 			get
 			{
-				return position;
+				return Transform.Translation;
 			}
 			set
 			{
