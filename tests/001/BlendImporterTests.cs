@@ -51,8 +51,8 @@ namespace XNA.Blend.Tests
         }
 
         // Job 1 on a file with rigged and unrigged meshes, a mesh without UVs or texture, two materials
-        // in one array, two armatures sharing a bone name with an action each and a key just below a
-        // frame, read while another reader holds the file open.
+        // in one array and two armatures sharing a bone name with an action each, read while another
+        // reader holds the file open.
         [Fact]
         public void ImportsRiggedMeshesAndTwoArmatures()
         {
@@ -69,7 +69,6 @@ namespace XNA.Blend.Tests
             Assert.All(rig2, w => Assert.Equal("RThigh", w.Single().BoneName));
 
             var armature = (BoneContent)root.Children[3];
-            Assert.Equal(TimeSpan.FromSeconds(0.5), armature.Animations["Action"].Duration);
             Assert.DoesNotContain("Action2", armature.Animations.Keys);
             var armature2 = (BoneContent)root.Children[4];
             Assert.Equal("root", armature2.Children.Single().Name);

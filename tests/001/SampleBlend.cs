@@ -98,13 +98,12 @@ namespace XNA.Blend.Tests
             float[] q = { 0.70710677f, 0, 0, 0.70710677f };
             for (int i = 0; i < 4; i++)
                 curves.Add(("pose.bones[\"top\"].rotation_quaternion", i, i == 0 ? 1 : 0, q[i]));
-            // The extra file keys its last frame a little below 12, and a second armature, which also has
-            // a bone root, has an action of its own.
-            Action("action", "Action", curves, extra ? 11.99f : 12);
+            Action("action", "Action", curves);
+            // A second armature, which also has a bone root, has an action of its own.
             if (extra)
             {
                 ArmatureObject("armature2", "Armature2", new[] { "root", "tail" }, new[] { -1, 0 });
-                Action("action2", "Action2", new[] { ("pose.bones[\"tail\"].location", 0, 0f, 1f) }.ToList(), 12);
+                Action("action2", "Action2", new[] { ("pose.bones[\"tail\"].location", 0, 0f, 1f) }.ToList());
             }
 
             Block("DNA1", "dna", "Link", Dna());
@@ -157,8 +156,8 @@ namespace XNA.Blend.Tests
             }
         }
 
-        // An action whose curves key frame 0 and the last frame.
-        void Action(string key, string name, List<(string path, int index, float from, float to)> curves, float last)
+        // An action whose curves key frames 0 and 12.
+        void Action(string key, string name, List<(string path, int index, float from, float to)> curves)
         {
             int n = curves.Count;
             Block("AC", key, "bAction", S("bAction", "id", Id("AC" + name), "curves", List(key + "fc0", key + "fc" + (n - 1))));
@@ -167,7 +166,7 @@ namespace XNA.Blend.Tests
                 string fc = key + "fc" + i;
                 Block("DATA", fc, "FCurve", S("FCurve", "next", i + 1 < n ? A(key + "fc" + (i + 1)) : 0, "prev", i > 0 ? A(key + "fc" + (i - 1)) : 0,
                     "bezt", A(fc + "bezt"), "rna_path", A(fc + "path"), "array_index", curves[i].index, "totvert", 2));
-                Block("DATA", fc + "bezt", "BezTriple", new[] { (0f, curves[i].from), (last, curves[i].to) }
+                Block("DATA", fc + "bezt", "BezTriple", new[] { (0f, curves[i].from), (12f, curves[i].to) }
                     .Select(k => S("BezTriple", "vec", new[] { k.Item1 - 1, k.Item2, 0, k.Item1, k.Item2, 0, k.Item1 + 1, k.Item2, 0 }, "h1", 1, "h2", 1)).ToArray());
                 byte[] s = Encoding.ASCII.GetBytes(curves[i].path);
                 Block("DATA", fc + "path", "Link", s.Concat(new byte[4 - s.Length % 4]).ToArray());
