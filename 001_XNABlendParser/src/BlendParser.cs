@@ -273,8 +273,8 @@ namespace XNA.Blend.Parser
             }
 
 
-            // Every action in the file is attached to each armature parsed, not just to actions
-            // linked to it.
+            // Every action in the file that keys a bone of this armature is attached to it, not just
+            // actions linked to it.
             XmlNodeList actions = XmlDocument.FindFileBlocks("AC", "bAction");
             foreach (XmlElement action in actions)
             {
@@ -452,8 +452,7 @@ namespace XNA.Blend.Parser
                     // keyframe.Matrix and BoneMatrix alone.
                     Matrix ParentMatrixNoPose = ParentBone.ContainsKey(str) ? Matrix.Identity : PoseMatrix[ParentBone[str]];
                     // Each keyframe's local pose is built from the bone's rest transform in
-                    // BoneMatrix, so a bone animated in an action but never seen by
-                    // ParseChildBones throws KeyNotFoundException here.
+                    // BoneMatrix; curves of bones this armature lacks were skipped above.
                     Matrix CurKFPoseMatrix = keyframe.Matrix * BoneMatrix[str];
 
                     // Frame numbers become seconds through the scene rate set in ParseScene, e.g.
