@@ -133,9 +133,11 @@ namespace XNA.Blend.Tests
                 Block("DATA", key + "group" + g, "bDeformGroup", S("bDeformGroup", "next", g + 1 < groups.Length ? A(key + "group" + (g + 1)) : 0,
                     "prev", g > 0 ? A(key + "group" + (g - 1)) : 0, "name", groups[g]));
             if (groups.Length > 0)
+            {
                 Block("DATA", key + "dvert", "MDeformVert", co.Select((c, v) => S("MDeformVert", "dw", A(key + "dw" + v), "totweight", 1)).ToArray());
-            for (int v = 0; v < 4 && groups.Length > 0; v++)
-                Block("DATA", key + "dw" + v, "MDeformWeight", S("MDeformWeight", "def_nr", v % groups.Length, "weight", 1f));
+                for (int v = 0; v < co.Length; v++)
+                    Block("DATA", key + "dw" + v, "MDeformWeight", S("MDeformWeight", "def_nr", v % groups.Length, "weight", 1f));
+            }
         }
 
         // An armature object: bones linked through parent, next/prev and childbase.
