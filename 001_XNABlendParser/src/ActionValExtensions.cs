@@ -10,21 +10,21 @@ namespace XNA.Blend.Parser
         {
             // INITIAL is returned when no enum member's attribute matches both the property and
             // the array index of the curve.
-            var acres = ActionVal.INITIAL;
+            var result = ActionVal.INITIAL;
             var prop = ActionPropExtensions.from(parser, elmFCurve);
             // The curve element must have an array_index child holding an integer; otherwise this
             // throws.
-            var arind = int.Parse(elmFCurve["array_index"].InnerText);
-            foreach (ActionVal avl in Enum.GetValues(typeof(ActionVal)))
+            var arrayIndex = int.Parse(elmFCurve["array_index"].InnerText);
+            foreach (ActionVal value in Enum.GetValues(typeof(ActionVal)))
             {
-                var attr = avl.GetAttr();
-                if (attr != null && arind == attr.ArrayIndex && prop == attr.ActionProp)
+                var attr = value.GetAttr();
+                if (attr != null && arrayIndex == attr.ArrayIndex && prop == attr.ActionProp)
                 {
-                    acres = avl;
+                    result = value;
                     break;
                 }
             }
-            return acres;
+            return result;
         }
 
         public static ActionValAttribute GetAttr(this ActionVal THIS)
@@ -32,13 +32,12 @@ namespace XNA.Blend.Parser
             // Reads the ActionValAttribute from the enum member by reflection; it returns null for
             // members without one, which the lookup above skips.
             MemberInfo memberInfo = typeof(ActionVal).GetField(Enum.GetName(typeof(ActionVal), THIS));
-            ActionValAttribute acatt = null;
+            ActionValAttribute result = null;
             if (memberInfo != null)
             {
-                Attribute attribute = Attribute.GetCustomAttribute(memberInfo, typeof(ActionValAttribute));
-                acatt = (ActionValAttribute)attribute;
+                result = (ActionValAttribute)Attribute.GetCustomAttribute(memberInfo, typeof(ActionValAttribute));
             }
-            return acatt;
+            return result;
         }
     }
 

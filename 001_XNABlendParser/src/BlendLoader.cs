@@ -3,7 +3,6 @@ namespace XNA.Blend.Parser
 
     using System.Collections.Generic;
     using System.IO;
-    using XNA.Blend.Parser;
 
 
     /// <summary>

@@ -88,12 +88,12 @@ namespace XNA.Blend.Parser
                 int normalchannel = MeshBuild.CreateVertexChannel<Vector3>(VertexChannelNames.Normal());
                 int textchannel = MeshBuild.CreateVertexChannel<Vector2>(VertexChannelNames.TextureCoordinate(0));
 
-                List<Vector3> vertpositions = new List<Vector3>(); ;
+                List<Vector3> vertpositions = new List<Vector3>();
                 List<uint> indicies = new List<uint>();
                 List<Vector3> normals = new List<Vector3>();
                 List<Vector2> texturecoords = new List<Vector2>();
 
-                string materialid = elemMesh["mat"].InnerText; ;
+                string materialid = elemMesh["mat"].InnerText;
 
                 //Material-Parsing
                 XmlElement matlink = XmlDocument.FindFileBlock("DATA", "Link", materialid);
@@ -457,7 +457,7 @@ namespace XNA.Blend.Parser
 
                     // Frame numbers become seconds through the scene rate set in ParseScene, e.g.
                     // frame 48 at 24 fps gives 2.0 seconds.
-                    TimeSpan keytime = TimeSpan.FromSeconds((double)(framei / AnimationFPS));
+                    TimeSpan keytime = TimeSpan.FromSeconds(framei / AnimationFPS);
                     // Add a keyframe with timing and pose matrix
                     CurAnimationChannel.Add(new AnimationKeyframe(keytime, CurKFPoseMatrix));
 
@@ -491,9 +491,9 @@ namespace XNA.Blend.Parser
                 if (values == null)
                 {
                     values = new Dictionary<string, Dictionary<int, float[]>>();
-                    propFramesListMap[av.GetAttr().ActionProp] = values;
+                    propFramesListMap[av_attr.ActionProp] = values;
                 }
-                //Step 4: get value frame list. //the value we actually need is in the middle so [1] is our required value three entries h,v,h (two nothandles and one handle in our middle case)
+                //get value frame list. //the value we actually need is in the middle so [1] is our required value three entries h,v,h (two nothandles and one handle in our middle case)
                 string[] vals = bezt["vec"].SelectSingleNode("./Entry[@Index='1']").InnerText.Split(new[] { ',' });
 
 
@@ -596,8 +596,8 @@ namespace XNA.Blend.Parser
                 }
             }
 
-            string nextpose = bone["next"].InnerText;
-            XmlElement neighboarbone = (XmlElement)this.XmlDocument.DocumentElement.SelectSingleNode("//FileBlock[@Code='DATA' and @OldPointer='" + nextpose + "']/Bone");
+            string nextsibling = bone["next"].InnerText;
+            XmlElement neighboarbone = (XmlElement)this.XmlDocument.DocumentElement.SelectSingleNode("//FileBlock[@Code='DATA' and @OldPointer='" + nextsibling + "']/Bone");
             if (neighboarbone != null)
             {
                 foreach (BoneContent neighboar in this.ParseChildBones(neighboarbone))
@@ -826,7 +826,7 @@ namespace XNA.Blend.Parser
         {
             // The first two characters of a data-block name hold its type code and are dropped,
             // e.g. "MEcube" becomes "cube".
-            return (nameelement.InnerText.Substring(2));
+            return nameelement.InnerText.Substring(2);
         }
         #endregion Helpers
     }

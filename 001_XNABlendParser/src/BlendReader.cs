@@ -76,18 +76,16 @@ namespace XNA.Blend.Parser
 		/// <param name="bytes">Byte array to transform.</param>
 		internal static string Bytes2String (byte[] bytes)
 		{
-			string str = "";
-
-			str = Encoding.UTF8.GetString (bytes);
+			string str = Encoding.UTF8.GetString (bytes);
 
 			// Cuts at the first NUL, so a fixed-width field like a 4-byte code "DNA1" padded with
 			// zeros yields only the text before the padding.
-			int loch = str.IndexOf ('\0');
-			if (loch >= 0) {
-				if (loch > bytes.Length) {
-					loch = bytes.Length;
+			int nul = str.IndexOf ('\0');
+			if (nul >= 0) {
+				if (nul > bytes.Length) {
+					nul = bytes.Length;
 				}
-				str = str.Substring (0, loch);
+				str = str.Substring (0, nul);
 			}
 
 			return str;

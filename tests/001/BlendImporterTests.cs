@@ -10,7 +10,7 @@ namespace XNA.Blend.Tests
 {
     public class BlendImporterTests
     {
-        // Job 1: the pipeline host imports the generated .blend (8- and 4-byte pointers) and builds a Model .xnb.
+        // The pipeline host imports the generated .blend (8- and 4-byte pointers) and builds a Model .xnb.
         [Theory, InlineData(true), InlineData(false)]
         public void ImportsBlendAndBuildsModel(bool ptr64)
         {
@@ -50,7 +50,7 @@ namespace XNA.Blend.Tests
             Assert.True(Math.Abs(Quaternion.Dot(Quaternion.CreateFromAxisAngle(Vector3.UnitZ, MathHelper.PiOver2), rotation)) > 0.9999f, rotation.ToString());
         }
 
-        // Job 1 on a file with rigged and unrigged meshes, a mesh without UVs or texture, two materials
+        // Imports a file with rigged and unrigged meshes, a mesh without UVs or texture, two materials
         // in one array and two armatures sharing a bone name with an action each, read while another
         // reader holds the file open.
         [Fact]
