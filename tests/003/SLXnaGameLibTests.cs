@@ -55,7 +55,7 @@ namespace SLXnaGameLib.Tests
         {
         }
 
-        // Job 11: Pic loads "Sprite/Pic/<name>", centres its origin (integer halves), hit-tests with
+        // Pic loads "Sprite/Pic/<name>", centres its origin (integer halves), hit-tests with
         // edges excluded, takes depth from Y and draws; SpriteManager keeps it.
         [Fact]
         public void PicLoadsCentresHitsAndDraws()
@@ -78,7 +78,7 @@ namespace SLXnaGameLib.Tests
             Assert.Empty(sprites.All);
         }
 
-        // Job 12: Role loads the model built from the sample .blend with its geometry; each
+        // Role loads the model built from the sample .blend with its geometry; each
         // PlayAnimation form reaches the player; updates and draws run; RoleManager keeps it.
         [Fact]
         public void RolePlaysOneTwoAndThreeClipsUpdatesAndDraws()
@@ -123,7 +123,7 @@ namespace SLXnaGameLib.Tests
             Assert.Same(role, roles.All.Single());
         }
 
-        // Job 13: UIHandler adds, places (z-index truncated) and removes elements on its canvas.
+        // UIHandler adds, places (z-index truncated) and removes elements on its canvas.
         [Fact]
         public void UIHandlerAddsPlacesAndRemoves()
         {
@@ -137,7 +137,7 @@ namespace SLXnaGameLib.Tests
             Assert.Empty(canvas.Children);
         }
 
-        // Job 14: resource paths inside the running application's assembly.
+        // Resource paths inside the running application's assembly.
         [Fact]
         public void GlobalBuildsResourcePaths()
         {

@@ -66,7 +66,7 @@ namespace SLXnaGameLib.Model3D
             lightDirection = new Vector3(100, 100, 100);
             // Projects geometry onto the plane y = 1 along the light direction to flatten it into
             // a shadow.
-            shadow = Matrix.CreateShadow(lightDirection, new Plane(new Vector3(0, 1, 0), -1));
+            shadow = Matrix.CreateShadow(lightDirection, new Plane(Vector3.Up, -1));
 
             EmissiveColor = 0.35f;
             SpecularPower = 100;
@@ -186,8 +186,7 @@ namespace SLXnaGameLib.Model3D
         public void PlayAnimation(string name)
         {
             var animation = body.GetAnimation(name);
-            BoneAnimation animationController;
-            animationController = new BoneAnimation(bodySkeleton, animation);
+            var animationController = new BoneAnimation(bodySkeleton, animation);
             animationController.BlendDuration = TimeSpan.FromSeconds(1);
             animationPlayer[0].Play(animationController);
         }
@@ -204,8 +203,7 @@ namespace SLXnaGameLib.Model3D
             // timing.
             lowerBodyAnimation.Speed = 0.9f;
 
-            BoneAnimation animationController;
-            animationController = new BoneAnimation(bodySkeleton);
+            var animationController = new BoneAnimation(bodySkeleton);
             animationController.BlendDuration = TimeSpan.FromSeconds(1);
 
             animationController.Controllers.Add(upperBodyAnimation);
@@ -232,8 +230,7 @@ namespace SLXnaGameLib.Model3D
             var lowerBodyAnimation = new BoneAnimationController(body.GetAnimation(lowerBodyAnimationName));
             lowerBodyAnimation.Speed = 0.9f;
 
-            BoneAnimation animationController;
-            animationController = new BoneAnimation(bodySkeleton);
+            var animationController = new BoneAnimation(bodySkeleton);
             animationController.BlendDuration = TimeSpan.FromSeconds(1);
 
             animationController.Controllers.Add(headAnimation);

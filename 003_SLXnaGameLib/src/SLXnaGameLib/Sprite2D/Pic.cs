@@ -1,7 +1,6 @@
 using SlXnaDemoLib.Sprite2D;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using SLXnaGameLib;
 using System.Windows;
 using Microsoft.Xna.Framework.Content;
 

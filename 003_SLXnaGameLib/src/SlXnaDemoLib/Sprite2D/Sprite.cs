@@ -33,7 +33,7 @@ namespace SlXnaDemoLib.Sprite2D {
         }
         public float Rotation { get;set; }
         public Vector2 Origin { get; set; }
-        private Vector2 _Scale = new Vector2(1, 1);
+        private Vector2 _Scale = Vector2.One;
         public Vector2 Scale { 
             get { return _Scale; }
             set { _Scale = value; }
