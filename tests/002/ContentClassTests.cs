@@ -44,7 +44,7 @@ namespace Nine.Content.Pipeline.Tests
             Assert.True(Vector3.Distance(expected, actual) < 1e-5f, expected + " != " + actual);
         }
 
-        // Job 2: a sequence of a delay and a tween whose curve is given by name (CurveConverter);
+        // A sequence of a delay and a tween whose curve is given by name (CurveConverter);
         // the curve has no writer of its own.
         [Fact]
         public void AnimationsBuild()
@@ -71,7 +71,7 @@ namespace Nine.Content.Pipeline.Tests
             AssertNoAttachedProperties(xnb);
         }
 
-        // Job 3: an emitter and a controller whose constructors parse their default colors.
+        // An emitter and a controller whose constructors parse their default colors.
         [Fact]
         public void ParticleEmitterAndControllerBuild()
         {
@@ -91,7 +91,7 @@ namespace Nine.Content.Pipeline.Tests
             Assert.True(controller.AtEnd);
         }
 
-        // Job 6: the alpha test material, its texture written as a reference to the named asset.
+        // The alpha test material, its texture written as a reference to the named asset.
         [Fact]
         public void AlphaTestMaterialBuilds()
         {
@@ -132,7 +132,7 @@ namespace Nine.Content.Pipeline.Tests
         }
 #pragma warning restore CS0067
 
-        // Job 7: a geometry loads at run time as Nine.Graphics.Geometry (as 003 loads it: every
+        // A geometry loads at run time as Nine.Graphics.Geometry (as 003 loads it: every
         // reader in its table resolves and initializes); a model tag with a skeleton and a clip.
         [Fact]
         public void GeometryAndModelTagBuild()
@@ -166,7 +166,7 @@ namespace Nine.Content.Pipeline.Tests
             Assert.True(xnb.AtEnd);
         }
 
-        // Job 9: the host runs the [SelfProcess] step through SelfProcessor: the effect name becomes
+        // The host runs the [SelfProcess] step through SelfProcessor: the effect name becomes
         // a reference to the compiled effect.
         [Fact]
         public void BasicScreenEffectBuildsThroughSelfProcessor()
@@ -177,7 +177,7 @@ namespace Nine.Content.Pipeline.Tests
             Assert.True(xnb.ReadBoolean()); // Enabled
         }
 
-        // Job 10: a scene holding a drawable model of the named model; a uniform grid.
+        // A scene holding a drawable model of the named model; a uniform grid.
         [Fact]
         public void SceneAndGridBuild()
         {

@@ -20,7 +20,7 @@ namespace Nine.Content.Pipeline.Tests
             Assert.Equal(0, xnb.ReadInt32());
         }
 
-        // Job 3: a particle effect with a point emitter and a fade controller.
+        // A particle effect with a point emitter and a fade controller.
         [Fact]
         public void BuildsParticleEffectAsset()
         {
@@ -69,7 +69,7 @@ namespace Nine.Content.Pipeline.Tests
             Assert.True(xnb.AtEnd);
         }
 
-        // Job 4: a sphere primitive.
+        // A sphere primitive.
         [Fact]
         public void BuildsSphereAsset()
         {
@@ -86,7 +86,7 @@ namespace Nine.Content.Pipeline.Tests
             Assert.True(xnb.AtEnd);
         }
 
-        // Job 6: a basic material.
+        // A basic material.
         [Fact]
         public void BuildsBasicMaterialAsset()
         {
@@ -110,7 +110,7 @@ namespace Nine.Content.Pipeline.Tests
             Assert.True(xnb.AtEnd);
         }
 
-        // Job 7: a model with one mesh.
+        // A model with one mesh.
         [Fact]
         public void BuildsModelAsset()
         {
@@ -136,7 +136,7 @@ namespace Nine.Content.Pipeline.Tests
             Assert.True(xnb.AtEnd);
         }
 
-        // Job 8: a point light with its shadow map.
+        // A point light with its shadow map.
         [Fact]
         public void BuildsPointLightAsset()
         {

@@ -18,7 +18,7 @@ namespace Nine.Content.Pipeline.Tests
         const string TimeSpanReader = "Microsoft.Xna.Framework.Content.TimeSpanReader";
         const string Dictionary = "Microsoft.Xna.Framework.Content.DictionaryReader`2[[System.String";
 
-        // Job 2: a tween animation whose curve is a custom curve: the tween writer, the curve writer of Bla.cs
+        // A tween animation whose curve is a custom curve: the tween writer, the curve writer of CurveContentWriters.cs
         // and the content reference it writes as an external reference to the curve asset.
         [Fact]
         public void WritesTweenAnimationWithCustomCurve()
@@ -54,7 +54,7 @@ namespace Nine.Content.Pipeline.Tests
             Assert.Equal(Xnb.Writer(typeof(Curve)).GetRuntimeType(TargetPlatform.DesktopGL), Xnb.Writer(typeof(ContentReference<Curve>)).GetRuntimeType(TargetPlatform.DesktopGL));
         }
 
-        // Job 5: the sample asset Content/RigidBody.xml built by the pipeline host: the XML importer builds the
+        // The sample asset Content/RigidBody.xml built by the pipeline host: the XML importer builds the
         // rigid body and its box collider, their writers write them.
         [Fact]
         public void BuildsRigidBodyAsset()
