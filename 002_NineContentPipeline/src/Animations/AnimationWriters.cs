@@ -46,10 +46,10 @@ namespace Nine.Content.Pipeline.Animations
 
         private void WriteObject(ContentWriter output, object parent, string member, object value)
         {
-            var p = new PropertyInstance(parent, member);
+            var key = new PropertyInstance(parent, member);
             var serializationData = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-            if (serializationData.ContainsKey(p))
-                output.WriteObject(serializationData[p]);
+            if (serializationData.ContainsKey(key))
+                output.WriteObject(serializationData[key]);
             else
                 output.WriteObject(value);
         }
@@ -93,10 +93,10 @@ namespace Nine.Content.Pipeline.Animations
 
         private void WriteObject(ContentWriter output, object parent, string member, object value)
         {
-            var p = new PropertyInstance(parent, member);
+            var key = new PropertyInstance(parent, member);
             var serializationData = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-            if (serializationData.ContainsKey(p))
-                output.WriteObject(serializationData[p]);
+            if (serializationData.ContainsKey(key))
+                output.WriteObject(serializationData[key]);
             else
                 output.WriteObject(value);
         }
@@ -140,10 +140,10 @@ namespace Nine.Content.Pipeline.Animations
 
         private void WriteObject(ContentWriter output, object parent, string member, object value)
         {
-            var p = new PropertyInstance(parent, member);
+            var key = new PropertyInstance(parent, member);
             var serializationData = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-            if (serializationData.ContainsKey(p))
-                output.WriteObject(serializationData[p]);
+            if (serializationData.ContainsKey(key))
+                output.WriteObject(serializationData[key]);
             else
                 output.WriteObject(value);
         }
@@ -187,10 +187,10 @@ namespace Nine.Content.Pipeline.Animations
 
         private void WriteObject(ContentWriter output, object parent, string member, object value)
         {
-            var p = new PropertyInstance(parent, member);
+            var key = new PropertyInstance(parent, member);
             var serializationData = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-            if (serializationData.ContainsKey(p))
-                output.WriteObject(serializationData[p]);
+            if (serializationData.ContainsKey(key))
+                output.WriteObject(serializationData[key]);
             else
                 output.WriteObject(value);
         }
@@ -234,10 +234,10 @@ namespace Nine.Content.Pipeline.Animations
 
         private void WriteObject(ContentWriter output, object parent, string member, object value)
         {
-            var p = new PropertyInstance(parent, member);
+            var key = new PropertyInstance(parent, member);
             var serializationData = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-            if (serializationData.ContainsKey(p))
-                output.WriteObject(serializationData[p]);
+            if (serializationData.ContainsKey(key))
+                output.WriteObject(serializationData[key]);
             else
                 output.WriteObject(value);
         }
@@ -267,10 +267,10 @@ namespace Nine.Content.Pipeline.Animations
 
         private void WriteObject(ContentWriter output, object parent, string member, object value)
         {
-            var p = new PropertyInstance(parent, member);
+            var key = new PropertyInstance(parent, member);
             var serializationData = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-            if (serializationData.ContainsKey(p))
-                output.WriteObject(serializationData[p]);
+            if (serializationData.ContainsKey(key))
+                output.WriteObject(serializationData[key]);
             else
                 output.WriteObject(value);
         }
@@ -314,10 +314,10 @@ namespace Nine.Content.Pipeline.Animations
 
         private void WriteObject(ContentWriter output, object parent, string member, object value)
         {
-            var p = new PropertyInstance(parent, member);
+            var key = new PropertyInstance(parent, member);
             var serializationData = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-            if (serializationData.ContainsKey(p))
-                output.WriteObject(serializationData[p]);
+            if (serializationData.ContainsKey(key))
+                output.WriteObject(serializationData[key]);
             else
                 output.WriteObject(value);
         }
@@ -361,10 +361,10 @@ namespace Nine.Content.Pipeline.Animations
 
         private void WriteObject(ContentWriter output, object parent, string member, object value)
         {
-            var p = new PropertyInstance(parent, member);
+            var key = new PropertyInstance(parent, member);
             var serializationData = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-            if (serializationData.ContainsKey(p))
-                output.WriteObject(serializationData[p]);
+            if (serializationData.ContainsKey(key))
+                output.WriteObject(serializationData[key]);
             else
                 output.WriteObject(value);
         }

@@ -34,10 +34,10 @@ namespace Nine.Content.Pipeline.Animations {
         }
         
         private void WriteObject(ContentWriter output, object parent, string member, object value) {
-            Nine.Content.Pipeline.Xaml.PropertyInstance reference = new Nine.Content.Pipeline.Xaml.PropertyInstance(parent, member);
+            Nine.Content.Pipeline.Xaml.PropertyInstance key = new Nine.Content.Pipeline.Xaml.PropertyInstance(parent, member);
             System.Collections.Generic.IDictionary<Nine.Content.Pipeline.Xaml.PropertyInstance, object> data = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-            if (data.ContainsKey(reference)) {
-                output.WriteObject(data[reference]);
+            if (data.ContainsKey(key)) {
+                output.WriteObject(data[key]);
                  } else {
                 output.WriteObject(value);
             }

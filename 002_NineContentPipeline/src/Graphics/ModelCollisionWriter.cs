@@ -33,10 +33,10 @@ namespace Nine.Content.Pipeline.Graphics
 
         private void WriteObject( ContentWriter output, object parent, string member, object value )
         {
-            var data = new PropertyInstance( parent, member );
-            var dictionary = XamlSerializer.SerializationData;
-            if ( dictionary.ContainsKey( data ) )
-                output.WriteObject( dictionary[ data ] );
+            var key = new PropertyInstance( parent, member );
+            var data = XamlSerializer.SerializationData;
+            if ( data.ContainsKey( key ) )
+                output.WriteObject( data[ key ] );
             else
                 output.WriteObject( value );
         }

@@ -16,9 +16,9 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
         private void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)
         {
             var key = new Nine.Content.Pipeline.Xaml.PropertyInstance(parent, member);
-            var dic = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-            if (dic.ContainsKey(key))
-                output.WriteObject(dic[key]);
+            var data = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
+            if (data.ContainsKey(key))
+                output.WriteObject(data[key]);
             else
                 output.WriteObject(value);
         }

@@ -34,10 +34,10 @@ namespace Nine.Content.Pipeline.Graphics.Primitives
         /// </summary>
         void WriteObject(ContentWriter output, object parent, string member, object value)
         {
-            var pi = new PropertyInstance(parent, member);
+            var key = new PropertyInstance(parent, member);
             var data = XamlSerializer.SerializationData;
-            if (data.ContainsKey(pi))
-                output.WriteObject(data[pi]);
+            if (data.ContainsKey(key))
+                output.WriteObject(data[key]);
             else
                 output.WriteObject(value);
         }

@@ -18,10 +18,10 @@ namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
 
         void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)
         {
-            var primaryKey = new Content.Pipeline.Xaml.PropertyInstance(parent, member);
+            var key = new Content.Pipeline.Xaml.PropertyInstance(parent, member);
             var serializationData = Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-            if(serializationData.ContainsKey(primaryKey))
-                output.WriteObject(serializationData[primaryKey]);
+            if(serializationData.ContainsKey(key))
+                output.WriteObject(serializationData[key]);
             else
                 output.WriteObject(value);
         }

@@ -28,9 +28,9 @@ namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
         void WriteObject(ContentWriter output, object parent, string member, object value)
         {
         	var property = new Nine.Content.Pipeline.Xaml.PropertyInstance(parent, member);
-        	var SerializationData = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
-        	if (SerializationData.ContainsKey(property))
-        		output.WriteObject(SerializationData[property]);
+        	var serializationData = Nine.Content.Pipeline.Xaml.XamlSerializer.SerializationData;
+        	if (serializationData.ContainsKey(property))
+        		output.WriteObject(serializationData[property]);
         	else
         		output.WriteObject(value);
         }
