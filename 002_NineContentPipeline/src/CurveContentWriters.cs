@@ -28,7 +28,7 @@ namespace Nine.Content.Pipeline
     internal class CustomCurveContentWriter : ContentTypeWriter<CustomCurveContent> {
         protected override void Write(ContentWriter output, CustomCurveContent value)
         {
-            output.WriteObject<ContentReference<Microsoft.Xna.Framework.Curve>>(value.Curve);
+            output.WriteObject(value.Curve);
         }
         public override string GetRuntimeReader(TargetPlatform targetPlatform)
         {

@@ -25,20 +25,20 @@ namespace Nine.Content.Pipeline.Animations
     {
         protected override void Write(ContentWriter output, BooleanAnimation value)
         {
-            output.WriteObject((value.From));
-            output.WriteObject((value.To));
-            output.WriteObject((value.By));
+            output.WriteObject(value.From);
+            output.WriteObject(value.To);
+            output.WriteObject(value.By);
             output.Write((ushort)value.Easing);
             WriteObject(output, value, "Curve", value.Curve);
             WriteObject(output, value, "Duration", value.Duration);
             output.Write(value.TargetProperty ?? string.Empty);
-            output.WriteObject((value.BeginTime));
-            output.WriteObject((value.EndTime));
-            output.Write((value.Speed));
-            output.Write((value.AutoReverse));
+            output.WriteObject(value.BeginTime);
+            output.WriteObject(value.EndTime);
+            output.Write(value.Speed);
+            output.Write(value.AutoReverse);
             output.Write((ushort)value.StartupDirection);
             output.Write((ushort)value.Direction);
-            output.Write((value.Repeat));
+            output.Write(value.Repeat);
             WriteObject(output, value, "Position", value.Position);
             output.Write(value.Name ?? string.Empty);
             WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
@@ -72,20 +72,20 @@ namespace Nine.Content.Pipeline.Animations
     {
         protected override void Write(ContentWriter output, ByteAnimation value)
         {
-            output.WriteObject((value.From));
-            output.WriteObject((value.To));
-            output.WriteObject((value.By));
+            output.WriteObject(value.From);
+            output.WriteObject(value.To);
+            output.WriteObject(value.By);
             output.Write((ushort)value.Easing);
             WriteObject(output, value, "Curve", value.Curve);
             WriteObject(output, value, "Duration", value.Duration);
             output.Write(value.TargetProperty ?? string.Empty);
-            output.WriteObject((value.BeginTime));
-            output.WriteObject((value.EndTime));
-            output.Write((value.Speed));
-            output.Write((value.AutoReverse));
+            output.WriteObject(value.BeginTime);
+            output.WriteObject(value.EndTime);
+            output.Write(value.Speed);
+            output.Write(value.AutoReverse);
             output.Write((ushort)value.StartupDirection);
             output.Write((ushort)value.Direction);
-            output.Write((value.Repeat));
+            output.Write(value.Repeat);
             WriteObject(output, value, "Position", value.Position);
             output.Write(value.Name ?? string.Empty);
             WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
@@ -119,20 +119,20 @@ namespace Nine.Content.Pipeline.Animations
     {
         protected override void Write(ContentWriter output, CharAnimation value)
         {
-            output.WriteObject((value.From));
-            output.WriteObject((value.To));
-            output.WriteObject((value.By));
+            output.WriteObject(value.From);
+            output.WriteObject(value.To);
+            output.WriteObject(value.By);
             output.Write((ushort)value.Easing);
             WriteObject(output, value, "Curve", value.Curve);
             WriteObject(output, value, "Duration", value.Duration);
             output.Write(value.TargetProperty ?? string.Empty);
-            output.WriteObject((value.BeginTime));
-            output.WriteObject((value.EndTime));
-            output.Write((value.Speed));
-            output.Write((value.AutoReverse));
+            output.WriteObject(value.BeginTime);
+            output.WriteObject(value.EndTime);
+            output.Write(value.Speed);
+            output.Write(value.AutoReverse);
             output.Write((ushort)value.StartupDirection);
             output.Write((ushort)value.Direction);
-            output.Write((value.Repeat));
+            output.Write(value.Repeat);
             WriteObject(output, value, "Position", value.Position);
             output.Write(value.Name ?? string.Empty);
             WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
@@ -166,20 +166,20 @@ namespace Nine.Content.Pipeline.Animations
     {
         protected override void Write(ContentWriter output, ColorAnimation value)
         {
-            output.WriteObject((value.From));
-            output.WriteObject((value.To));
-            output.WriteObject((value.By));
+            output.WriteObject(value.From);
+            output.WriteObject(value.To);
+            output.WriteObject(value.By);
             output.Write((ushort)value.Easing);
             WriteObject(output, value, "Curve", value.Curve);
             WriteObject(output, value, "Duration", value.Duration);
             output.Write(value.TargetProperty ?? string.Empty);
-            output.WriteObject((value.BeginTime));
-            output.WriteObject((value.EndTime));
-            output.Write((value.Speed));
-            output.Write((value.AutoReverse));
+            output.WriteObject(value.BeginTime);
+            output.WriteObject(value.EndTime);
+            output.Write(value.Speed);
+            output.Write(value.AutoReverse);
             output.Write((ushort)value.StartupDirection);
             output.Write((ushort)value.Direction);
-            output.Write((value.Repeat));
+            output.Write(value.Repeat);
             WriteObject(output, value, "Position", value.Position);
             output.Write(value.Name ?? string.Empty);
             WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
@@ -213,20 +213,20 @@ namespace Nine.Content.Pipeline.Animations
     {
         protected override void Write(ContentWriter output, DecimalAnimation value)
         {
-            output.WriteObject((value.From));
-            output.WriteObject((value.To));
-            output.WriteObject((value.By));
+            output.WriteObject(value.From);
+            output.WriteObject(value.To);
+            output.WriteObject(value.By);
             output.Write((ushort)value.Easing);
             WriteObject(output, value, "Curve", value.Curve);
             WriteObject(output, value, "Duration", value.Duration);
             output.Write(value.TargetProperty ?? string.Empty);
-            output.WriteObject((value.BeginTime));
-            output.WriteObject((value.EndTime));
-            output.Write((value.Speed));
-            output.Write((value.AutoReverse));
+            output.WriteObject(value.BeginTime);
+            output.WriteObject(value.EndTime);
+            output.Write(value.Speed);
+            output.Write(value.AutoReverse);
             output.Write((ushort)value.StartupDirection);
             output.Write((ushort)value.Direction);
-            output.Write((value.Repeat));
+            output.Write(value.Repeat);
             WriteObject(output, value, "Position", value.Position);
             output.Write(value.Name ?? string.Empty);
             WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
@@ -293,20 +293,20 @@ namespace Nine.Content.Pipeline.Animations
     {
         protected override void Write(ContentWriter output, DoubleAnimation value)
         {
-            output.WriteObject((value.From));
-            output.WriteObject((value.To));
-            output.WriteObject((value.By));
+            output.WriteObject(value.From);
+            output.WriteObject(value.To);
+            output.WriteObject(value.By);
             output.Write((ushort)value.Easing);
             WriteObject(output, value, "Curve", value.Curve);
             WriteObject(output, value, "Duration", value.Duration);
             output.Write(value.TargetProperty ?? string.Empty);
-            output.WriteObject((value.BeginTime));
-            output.WriteObject((value.EndTime));
-            output.Write((value.Speed));
-            output.Write((value.AutoReverse));
+            output.WriteObject(value.BeginTime);
+            output.WriteObject(value.EndTime);
+            output.Write(value.Speed);
+            output.Write(value.AutoReverse);
             output.Write((ushort)value.StartupDirection);
             output.Write((ushort)value.Direction);
-            output.Write((value.Repeat));
+            output.Write(value.Repeat);
             WriteObject(output, value, "Position", value.Position);
             output.Write(value.Name ?? string.Empty);
             WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
@@ -340,20 +340,20 @@ namespace Nine.Content.Pipeline.Animations
     {
         protected override void Write(ContentWriter output, Int16Animation value)
         {
-            output.WriteObject((value.From));
-            output.WriteObject((value.To));
-            output.WriteObject((value.By));
+            output.WriteObject(value.From);
+            output.WriteObject(value.To);
+            output.WriteObject(value.By);
             output.Write((ushort)value.Easing);
             WriteObject(output, value, "Curve", value.Curve);
             WriteObject(output, value, "Duration", value.Duration);
             output.Write(value.TargetProperty ?? string.Empty);
-            output.WriteObject((value.BeginTime));
-            output.WriteObject((value.EndTime));
-            output.Write((value.Speed));
-            output.Write((value.AutoReverse));
+            output.WriteObject(value.BeginTime);
+            output.WriteObject(value.EndTime);
+            output.Write(value.Speed);
+            output.Write(value.AutoReverse);
             output.Write((ushort)value.StartupDirection);
             output.Write((ushort)value.Direction);
-            output.Write((value.Repeat));
+            output.Write(value.Repeat);
             WriteObject(output, value, "Position", value.Position);
             output.Write(value.Name ?? string.Empty);
             WriteObject(output, value, "AttachedProperties", value.AttachedProperties);

@@ -29,10 +29,10 @@ namespace Nine.Content.Pipeline.Graphics
             output.Write(value.Position);
             output.Write(value.Scale);
             output.Write(value.Rotation);
-            output.WriteObject<Vector2?>(value.Size);
+            output.WriteObject(value.Size);
             output.Write(value.Anchor);
             WriteObject(output, value, "Texture", value.Texture);
-            output.WriteObject<Rectangle?>(value.SourceRectangle);
+            output.WriteObject(value.SourceRectangle);
             output.Write(value.Transform);
             output.Write(value.Name ?? string.Empty);
             WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
@@ -43,9 +43,9 @@ namespace Nine.Content.Pipeline.Graphics
             var property = new PropertyInstance(parent, member);
             IDictionary<PropertyInstance, object> serializationData = XamlSerializer.SerializationData;
             if (serializationData.ContainsKey(property))
-                output.WriteObject<object>(serializationData[property]);
+                output.WriteObject(serializationData[property]);
             else
-                output.WriteObject<object>(value);
+                output.WriteObject(value);
         }
 
         public override string GetRuntimeReader(TargetPlatform targetPlatform)

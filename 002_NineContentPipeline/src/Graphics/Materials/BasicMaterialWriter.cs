@@ -38,9 +38,9 @@ namespace Nine.Content.Pipeline.Graphics.Materials
             var property = new PropertyInstance(parent, member);
             IDictionary<PropertyInstance, object> serializationData = XamlSerializer.SerializationData;
             if (serializationData.ContainsKey(property))
-                output.WriteObject<object>(serializationData[property]);
+                output.WriteObject(serializationData[property]);
             else
-                output.WriteObject<object>(value);
+                output.WriteObject(value);
         }
 
         public override string GetRuntimeReader(TargetPlatform targetPlatform)

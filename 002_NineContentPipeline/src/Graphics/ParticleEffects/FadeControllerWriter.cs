@@ -7,7 +7,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
     {
         protected override void Write(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, Nine.Graphics.ParticleEffects.FadeController value)
         {
-            output.Write(((Nine.Graphics.ParticleEffects.ParticleController)(value)).Enabled);
+            output.Write(value.Enabled);
         }
 
         private void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)

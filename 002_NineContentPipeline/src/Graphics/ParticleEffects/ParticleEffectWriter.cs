@@ -24,9 +24,9 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
             {
                 output.WriteObject(value.Controllers[i]);
             }
-            output.Write(((Nine.Transformable)(value)).Transform);
-            output.Write(((Nine.Object)(value)).Name ?? string.Empty);
-            WriteObject(output, value, "AttachedProperties", ((Nine.Object)(value)).AttachedProperties);
+            output.Write(value.Transform);
+            output.Write(value.Name ?? string.Empty);
+            WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
         }
 
         private void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)

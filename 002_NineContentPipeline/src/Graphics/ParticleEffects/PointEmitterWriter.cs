@@ -8,19 +8,19 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
         protected override void Write(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, Nine.Graphics.ParticleEffects.PointEmitter value)
         {
             output.Write(value.Spread);
-            output.Write(((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Enabled);
-            output.Write(((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).EmitCount);
-            output.Write(((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Emission);
-            WriteObject(output, value, "Delay", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Delay);
-            WriteObject(output, value, "Lifetime", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Lifetime);
-            WriteObject(output, value, "Duration", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Duration);
-            WriteObject(output, value, "Color", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Color);
-            WriteObject(output, value, "Size", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Size);
-            WriteObject(output, value, "Rotation", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Rotation);
-            WriteObject(output, value, "Speed", ((Nine.Graphics.ParticleEffects.ParticleEmitter)(value)).Speed);
-            output.Write(((Nine.Transformable)(value)).Transform);
-            output.Write(((Nine.Object)(value)).Name ?? string.Empty);
-            WriteObject(output, value, "AttachedProperties", ((Nine.Object)(value)).AttachedProperties);
+            output.Write(value.Enabled);
+            output.Write(value.EmitCount);
+            output.Write(value.Emission);
+            WriteObject(output, value, "Delay", value.Delay);
+            WriteObject(output, value, "Lifetime", value.Lifetime);
+            WriteObject(output, value, "Duration", value.Duration);
+            WriteObject(output, value, "Color", value.Color);
+            WriteObject(output, value, "Size", value.Size);
+            WriteObject(output, value, "Rotation", value.Rotation);
+            WriteObject(output, value, "Speed", value.Speed);
+            output.Write(value.Transform);
+            output.Write(value.Name ?? string.Empty);
+            WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
         }
 
         private void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)

@@ -10,7 +10,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
             output.Write(value.Force);
             output.Write(value.Up);
             output.Write(value.Center);
-            output.Write(((Nine.Graphics.ParticleEffects.ParticleController)(value)).Enabled);
+            output.Write(value.Enabled);
         }
 
         private void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)

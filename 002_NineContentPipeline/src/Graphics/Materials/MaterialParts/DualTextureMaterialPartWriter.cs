@@ -11,10 +11,10 @@ namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
     {
         protected override void Write(global::Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, global::Nine.Graphics.Materials.MaterialParts.DualTextureMaterialPart value)
         {
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialPart)(value)).ParameterSuffix ?? string.Empty);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "Texture2", ((global::Nine.Graphics.Materials.MaterialParts.DualTextureMaterialPart)(value)).Texture2);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Object)(value)).Name ?? string.Empty);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "AttachedProperties", ((global::Nine.Object)(value)).AttachedProperties);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.ParameterSuffix ?? string.Empty);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "Texture2", value.Texture2);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.Name ?? string.Empty);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
         }
 
         void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)

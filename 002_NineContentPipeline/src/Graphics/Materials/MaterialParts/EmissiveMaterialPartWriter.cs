@@ -11,13 +11,13 @@ namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
     {
         protected override void Write(global::Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, global::Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart value)
         {
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialPart)(value)).ParameterSuffix ?? string.Empty);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart)(value)).EmissiveMapEnabled);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart)(value)).EmissiveColorEnabled);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "EmissiveMap", ((global::Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart)(value)).EmissiveMap);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialParts.EmissiveMaterialPart)(value)).EmissiveColor);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Object)(value)).Name ?? string.Empty);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "AttachedProperties", ((global::Nine.Object)(value)).AttachedProperties);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.ParameterSuffix ?? string.Empty);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.EmissiveMapEnabled);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.EmissiveColorEnabled);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "EmissiveMap", value.EmissiveMap);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.EmissiveColor);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.Name ?? string.Empty);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
         }
 
         void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)

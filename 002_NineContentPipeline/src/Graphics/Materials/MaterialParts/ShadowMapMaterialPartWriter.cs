@@ -11,14 +11,14 @@ namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
     {
         protected override void Write(global::Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, global::Nine.Graphics.Materials.MaterialParts.ShadowMapMaterialPart value)
         {
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialPart)(value)).ParameterSuffix ?? string.Empty);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialParts.ShadowMapMaterialPart)(value)).ShadowColor);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialParts.ShadowMapMaterialPart)(value)).LightViewProjection);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "ShadowMap", ((global::Nine.Graphics.Materials.MaterialParts.ShadowMapMaterialPart)(value)).ShadowMap);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialParts.ShadowMapMaterialPart)(value)).FilterSize);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Graphics.Materials.MaterialParts.ShadowMapMaterialPart)(value)).Seed);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(((global::Nine.Object)(value)).Name ?? string.Empty);
-            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "AttachedProperties", ((global::Nine.Object)(value)).AttachedProperties);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.ParameterSuffix ?? string.Empty);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.ShadowColor);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.LightViewProjection);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "ShadowMap", value.ShadowMap);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.FilterSize);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.Seed);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) output.Write(value.Name ?? string.Empty);
+            if(output.TargetPlatform != Microsoft.Xna.Framework.Content.Pipeline.TargetPlatform.WindowsPhone) WriteObject(output, value, "AttachedProperties", value.AttachedProperties);
         }
 
         void WriteObject(Microsoft.Xna.Framework.Content.Pipeline.Serialization.Compiler.ContentWriter output, object parent, string member, object value)
