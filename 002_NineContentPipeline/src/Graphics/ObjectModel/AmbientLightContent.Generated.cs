@@ -59,7 +59,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
             this.CastShadow = (System.Boolean)TypeDescriptor.GetConverter(typeof(Boolean)).ConvertFromInvariantString("False");
             this.Enabled = (System.Boolean)TypeDescriptor.GetConverter(typeof(Boolean)).ConvertFromInvariantString("True");
             this.Order = (System.Single)TypeDescriptor.GetConverter(typeof(Single)).ConvertFromInvariantString("0");
-            this.Transform = new Matrix(1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f);
+            this.Transform = Matrix.Identity;
         }
         void IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<AttachableMemberIdentifier, object>[] array, int index)
         {

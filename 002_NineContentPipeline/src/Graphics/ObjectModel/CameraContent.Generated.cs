@@ -57,7 +57,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
             this.FarPlane = (System.Single)TypeDescriptor.GetConverter(typeof(Single)).ConvertFromInvariantString("1000");
             this.FieldOfView = (System.Single)TypeDescriptor.GetConverter(typeof(Single)).ConvertFromInvariantString("0.7853982");
             this.NearPlane = (System.Single)TypeDescriptor.GetConverter(typeof(Single)).ConvertFromInvariantString("1");
-            this.Transform = new Matrix(1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f);
+            this.Transform = Matrix.Identity;
         }
         void IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<AttachableMemberIdentifier, object>[] array, int index)
         {

@@ -86,7 +86,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
             LightingEnabled = (bool)TypeDescriptor.GetConverter(typeof(bool)).ConvertFromInvariantString("False");
             NormalMappingEnabled = (bool)TypeDescriptor.GetConverter(typeof(bool)).ConvertFromInvariantString("False");
             Size = (Vector3)TypeDescriptor.GetConverter(typeof(Vector3)).ConvertFromInvariantString("1, 1, 1");
-            Transform = new Matrix(1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f);
+            Transform = Matrix.Identity;
             Visible = (bool)TypeDescriptor.GetConverter(typeof(bool)).ConvertFromInvariantString("True");
         }
 

@@ -59,7 +59,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
             Enabled = (bool)TypeDescriptor.GetConverter(typeof(bool)).ConvertFromInvariantString("True");
             Order = (float)TypeDescriptor.GetConverter(typeof(float)).ConvertFromInvariantString("0");
             SpecularColor = (Vector3)TypeDescriptor.GetConverter(typeof(Vector3)).ConvertFromInvariantString("0, 0, 0");
-            Transform = new Matrix(1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f);
+            Transform = Matrix.Identity;
         }
 
         void IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<AttachableMemberIdentifier, object>[] array, int index)

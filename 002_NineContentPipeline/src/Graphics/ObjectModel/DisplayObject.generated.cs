@@ -44,7 +44,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
         {
             Animations = new AnimationPlayerContent();
             Children = new List<object>();
-            Transform = new Matrix(1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f);
+            Transform = Matrix.Identity;
             TransformBindings = new List<TransformBindingContent>();
         }
 

@@ -29,7 +29,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
             OverrideModelMaterial = ((bool)(System.ComponentModel.TypeDescriptor.GetConverter(typeof(bool)).ConvertFromInvariantString("True")));
             OverrideModelTextures = ((bool)(System.ComponentModel.TypeDescriptor.GetConverter(typeof(bool)).ConvertFromInvariantString("False")));
             ReceiveShadow = ((bool)(System.ComponentModel.TypeDescriptor.GetConverter(typeof(bool)).ConvertFromInvariantString("False")));
-            this.Transform = new Matrix(1F, 0F, 0F, 0F, 0F, 1F, 0F, 0F, 0F, 0F, 1F, 0F, 0F, 0F, 0F, 1F);
+            this.Transform = Matrix.Identity;
             Visible = ((bool)(System.ComponentModel.TypeDescriptor.GetConverter(typeof(bool)).ConvertFromInvariantString("True")));
         }
 
@@ -41,9 +41,9 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
         private Vector3 scale = Vector3.One;
         void System.Xaml.IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<System.Xaml.AttachableMemberIdentifier, object>[] array, int index)
         {
-            foreach (var i in this.AttachedProperties)
+            foreach (var entry in this.AttachedProperties)
             {
-                array[index++] = new KeyValuePair<System.Xaml.AttachableMemberIdentifier, object>(new System.Xaml.AttachableMemberIdentifier(i.Type, i.MemberName), i.Value);
+                array[index++] = new KeyValuePair<System.Xaml.AttachableMemberIdentifier, object>(new System.Xaml.AttachableMemberIdentifier(entry.Type, entry.MemberName), entry.Value);
             }
         }
         

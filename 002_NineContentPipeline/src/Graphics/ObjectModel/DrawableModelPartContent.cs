@@ -23,9 +23,9 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
         private List<AttachedPropertyEntry> AttachedProperties = new List<AttachedPropertyEntry>();
         void System.Xaml.IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<System.Xaml.AttachableMemberIdentifier, object>[] array, int index)
         {
-            foreach (var i in this.AttachedProperties)
+            foreach (var entry in this.AttachedProperties)
             {
-                array[index++] = new KeyValuePair<System.Xaml.AttachableMemberIdentifier, object>(new System.Xaml.AttachableMemberIdentifier(i.Type, i.MemberName), i.Value);
+                array[index++] = new KeyValuePair<System.Xaml.AttachableMemberIdentifier, object>(new System.Xaml.AttachableMemberIdentifier(entry.Type, entry.MemberName), entry.Value);
             }
         }
         

@@ -99,8 +99,8 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
 		bool IAttachedPropertyStore.TryGetProperty( AttachableMemberIdentifier attachableMemberIdentifier, out object value )
 		{
 			var entry = AttachedProperties.FirstOrDefault( e => e.Type == attachableMemberIdentifier.DeclaringType && e.MemberName == attachableMemberIdentifier.MemberName );
-			value = entry != null ? entry.Value : default( object );
-			return entry != default( AttachedPropertyEntry );
+			value = entry != null ? entry.Value : null;
+			return entry != null;
 		}
 		
 		#endregion
@@ -111,7 +111,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
 			FogEnabled = ( bool )TypeDescriptor.GetConverter( typeof( bool ) ).ConvertFromInvariantString( "True" );
 			FogEnd = ( float )TypeDescriptor.GetConverter( typeof( float ) ).ConvertFromInvariantString( "10000" );
 			FogStart = ( float )TypeDescriptor.GetConverter( typeof( float ) ).ConvertFromInvariantString( "1000" );
-			Transform = new Matrix( 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f );
+			Transform = Matrix.Identity;
 			OnCreate();
 		}
 		private void OnCreate()

@@ -57,7 +57,6 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
 			get;
 			set;
 		}
-		private Vector3 position;
 		[DefaultValue( "10" )]
 		[ContentSerializer( Optional = true )]
 		public virtual float Range
@@ -121,8 +120,8 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
 		bool IAttachedPropertyStore.TryGetProperty( AttachableMemberIdentifier attachableMemberIdentifier, out object value )
 		{
 			var entry = AttachedProperties.FirstOrDefault( e => e.Type == attachableMemberIdentifier.DeclaringType && e.MemberName == attachableMemberIdentifier.MemberName );
-			value = entry != null ? entry.Value : default( object );
-			return entry != default( AttachedPropertyEntry );
+			value = entry != null ? entry.Value : null;
+			return entry != null;
 		}
 		
 		#endregion
@@ -136,7 +135,7 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
 			Order = ( float )TypeDescriptor.GetConverter( typeof( float ) ).ConvertFromInvariantString( "0" );
 			Range = ( float )TypeDescriptor.GetConverter( typeof( float ) ).ConvertFromInvariantString( "10" );
 			SpecularColor = ( Vector3 )TypeDescriptor.GetConverter( typeof( Vector3 ) ).ConvertFromInvariantString( "0, 0, 0" );
-			Transform = new Matrix( 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f );
+			Transform = Matrix.Identity;
 		}
 		[ContentSerializer( Optional = true )]
 		public virtual Vector3 Position
@@ -147,7 +146,6 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
 			}
 			set
 			{
-				position = value;
 				Transform = Matrix.CreateTranslation( value );
 			}
 		}

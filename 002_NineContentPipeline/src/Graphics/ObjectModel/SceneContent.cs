@@ -77,8 +77,8 @@ namespace Nine.Content.Pipeline.Graphics.ObjectModel
 		bool IAttachedPropertyStore.TryGetProperty( AttachableMemberIdentifier attachableMemberIdentifier, out object value )
 		{
 			var entry = AttachedProperties.FirstOrDefault( e => e.Type == attachableMemberIdentifier.DeclaringType && e.MemberName == attachableMemberIdentifier.MemberName );
-			value = entry != null ? entry.Value : default( object );
-			return entry != default( AttachedPropertyEntry );
+			value = entry != null ? entry.Value : null;
+			return entry != null;
 		}
 		
 		#endregion

@@ -8,7 +8,7 @@ using System.Linq;
 namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 {
     /// <summary>
-    /// Compiles <see cref="Nine.Graphics.ParticleEffects.BoxEmitter.BoxEmitter"/>.
+    /// Compiles <see cref="Nine.Graphics.ParticleEffects.BoxEmitter"/>.
     /// </summary>
     [GeneratedCode("Content.Writer.tt", "1.1.0.0")]
     [DebuggerStepThrough]

@@ -7,7 +7,7 @@ using System.Diagnostics;
 namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 {
     /// <summary>
-    /// Compiles <see cref="Nine.Graphics.ParticleEffects.ColorController.ColorController"/>.
+    /// Compiles <see cref="Nine.Graphics.ParticleEffects.ColorController"/>.
     /// </summary>
     [ContentTypeWriter]
     [GeneratedCode("Content.Writer.tt", "1.1.0.0")]

@@ -7,7 +7,7 @@ using System.Diagnostics;
 namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 {
     /// <summary>
-    /// Compiles <see cref="Nine.Graphics.ParticleEffects.CylinderEmitter.CylinderEmitter"/>.
+    /// Compiles <see cref="Nine.Graphics.ParticleEffects.CylinderEmitter"/>.
     /// </summary>
     [ContentTypeWriter]
     [DebuggerStepThrough]

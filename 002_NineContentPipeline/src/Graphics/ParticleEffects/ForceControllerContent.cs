@@ -34,7 +34,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 		/// </summary>
 		/// <remarks>
 		/// <para>
-		/// If the force field is enabled and the <see cref="T:P:Nine.Graphics.ParticleEffects.ForceController.Force"/> vector is not zero, every particle will start to move in a new direction, regardless of what its velocity is.
+		/// If the force field is enabled and the <see cref="P:Nine.Graphics.ParticleEffects.ForceController.Force"/> vector is not zero, every particle will start to move in a new direction, regardless of what its velocity is.
 		/// </para>
 		/// </remarks>
 		[DefaultValue("True")]
@@ -49,7 +49,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 		/// </summary>
 		/// <remarks>
 		/// <para>
-		/// If the force field is enabled and the <see cref="T:P:Nine.Graphics.ParticleEffects.ForceController.Force"/> vector is not zero, every particle will start to move in a new direction, regardless of what its velocity is.
+		/// If the force field is enabled and the <see cref="P:Nine.Graphics.ParticleEffects.ForceController.Force"/> vector is not zero, every particle will start to move in a new direction, regardless of what its velocity is.
 		/// </para>
 		/// </remarks>
 		[DefaultValue("0, 0, -1")]

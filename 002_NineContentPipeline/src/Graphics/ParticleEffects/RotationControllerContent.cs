@@ -9,7 +9,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 {
     
     /// <summary>
-    /// Design-time settings for a rotation controller, serialized to the runtime type named above.
+    /// Design-time settings for a rotation controller, serialized to the runtime type named below.
     /// Markup-attached properties are kept in a list so they survive alongside the typed settings.
     /// </summary>
     [ContentSerializerRuntimeType("Nine.Graphics.ParticleEffects.RotationController, Nine.Graphics")]

@@ -9,7 +9,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 {
     
     /// <summary>
-    /// Design-time settings for a size controller, serialized to the runtime type named above, with
+    /// Design-time settings for a size controller, serialized to the runtime type named below, with
     /// a list of markup-attached properties.
     /// </summary>
     [ContentSerializerRuntimeType("Nine.Graphics.ParticleEffects.SizeController, Nine.Graphics")]

@@ -9,7 +9,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 {
     
     /// <summary>
-    /// Design-time settings for a speed controller, serialized to the runtime type named above,
+    /// Design-time settings for a speed controller, serialized to the runtime type named below,
     /// with a list of markup-attached properties.
     /// </summary>
     [ContentSerializerRuntimeType("Nine.Graphics.ParticleEffects.SpeedController, Nine.Graphics")]

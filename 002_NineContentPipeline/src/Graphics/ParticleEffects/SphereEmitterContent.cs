@@ -9,7 +9,7 @@ namespace Nine.Content.Pipeline.Graphics.ParticleEffects
 {
     
     /// <summary>
-    /// Design-time settings for a sphere emitter, serialized to the runtime type named above. The
+    /// Design-time settings for a sphere emitter, serialized to the runtime type named below. The
     /// defaults mirror their DefaultValue strings.
     /// </summary>
     [ContentSerializerRuntimeType("Nine.Graphics.ParticleEffects.SphereEmitter, Nine.Graphics")]

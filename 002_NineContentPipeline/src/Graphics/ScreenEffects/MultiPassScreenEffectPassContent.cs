@@ -74,8 +74,8 @@ namespace Nine.Content.Pipeline.Graphics.ScreenEffects
 
         void IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<AttachableMemberIdentifier, object>[] array, int index)
         {
-            foreach (var vp in AttachedProperties)
-                array[index++] = new KeyValuePair<AttachableMemberIdentifier, object>(new AttachableMemberIdentifier(vp.Type, vp.MemberName), vp.Value);
+            foreach (var entry in AttachedProperties)
+                array[index++] = new KeyValuePair<AttachableMemberIdentifier, object>(new AttachableMemberIdentifier(entry.Type, entry.MemberName), entry.Value);
         }
         int IAttachedPropertyStore.PropertyCount
         {

@@ -109,9 +109,9 @@ namespace Nine.Content.Pipeline.Graphics.Effects.EffectParts
         {
             var index = this.EffectParts.IndexOf(this);
 
-            var lightIndex = this.EffectParts.IndexOf(this.EffectParts.FirstOrDefault(part => part is BeginLightEffectPartContent));
-            var depthIndex = this.EffectParts.IndexOf(this.EffectParts.FirstOrDefault(part => part is EndLightEffectPartContent));
-            if (lightIndex < 0 || depthIndex < 0 || index < lightIndex || index > depthIndex)
+            var beginLightIndex = this.EffectParts.IndexOf(this.EffectParts.FirstOrDefault(part => part is BeginLightEffectPartContent));
+            var endLightIndex = this.EffectParts.IndexOf(this.EffectParts.FirstOrDefault(part => part is EndLightEffectPartContent));
+            if (beginLightIndex < 0 || endLightIndex < 0 || index < beginLightIndex || index > endLightIndex)
                 throw new InvalidContentException("SpotLightEffectPartContent must be added between BeginLightEffectPartContent and EndLightEffectPartContent.");
         }
 

@@ -33,7 +33,7 @@ namespace Nine.Content.Pipeline.Graphics.Effects.EffectParts
         List<AttachedPropertyEntry> AttachedProperties = new List<AttachedPropertyEntry>();
         public TextureTransformEffectPartContent()
         {
-            this.TextureTransform = new Matrix(1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f);
+            this.TextureTransform = Matrix.Identity;
         }
         void IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<AttachableMemberIdentifier, object>[] array, int index)
         {

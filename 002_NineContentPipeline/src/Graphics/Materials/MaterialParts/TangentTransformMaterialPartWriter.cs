@@ -7,7 +7,7 @@ using System.Diagnostics;
 namespace Nine.Content.Pipeline.Graphics.Materials.MaterialParts
 {
     /// <summary>
-    /// Compiles <see cref="Nine.Graphics.Materials.MaterialParts.TangentTransformMaterialPart.TangentTransformMaterialPart"/>.
+    /// Compiles <see cref="Nine.Graphics.Materials.MaterialParts.TangentTransformMaterialPart"/>.
     /// </summary>
     [ContentTypeWriter]
     [GeneratedCode("Content.Writer.tt", "1.1.0.0")]
